@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Siemens.Automation.ObjectFrame.DataModel;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic

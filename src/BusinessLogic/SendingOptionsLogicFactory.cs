@@ -2,7 +2,6 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Interfaces;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;

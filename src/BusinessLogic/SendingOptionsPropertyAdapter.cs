@@ -1,5 +1,4 @@
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Traits;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;

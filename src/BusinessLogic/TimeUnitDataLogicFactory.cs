@@ -1,8 +1,6 @@
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Adapters;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.PropertyRules;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
 using Siemens.Automation.Basics.DataBinding;

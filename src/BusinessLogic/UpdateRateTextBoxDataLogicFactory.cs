@@ -1,8 +1,6 @@
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Adapters;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.PropertyRules;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.Basics.DataBinding;

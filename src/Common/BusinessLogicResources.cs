@@ -1,4 +1,3 @@
-using Siemens.Automation.ObjectFrame.DataModel;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
 {

@@ -1,11 +1,8 @@
 #region Using directives
 
 using System.Windows.Forms;
-using Siemens.Automation.ObjectFrame.Core;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.Common.Utility;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Service;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls;
 
 #endregion
