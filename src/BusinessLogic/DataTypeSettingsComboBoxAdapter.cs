@@ -158,11 +158,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 return iopcuaSettingsData.TriggerType;
                 
             }
-            // Writes from the combo box are ignored, so the display always shows the stored
-            // trigger type.
+            // Stores the trigger type that the combo box or the trigger tag browser writes.
             set
             {
-
+                IOPCUASettingsData iopcuaSettingsData = m_CoreObject.GetAttributeSet(typeof(IOPCUASettingsData), false) as IOPCUASettingsData;
+                iopcuaSettingsData.TriggerType = Convert.ToString(value, CultureInfo.CreateSpecificCulture("en-US"));
             }
         }
 

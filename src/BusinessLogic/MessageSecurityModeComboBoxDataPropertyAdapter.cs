@@ -53,9 +53,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 // The stored mode is returned as held; choices come from the converter.
                 return OpcUaServerData.MessageSecurityMode;
             }
-            // Writes are ignored, so a chosen mode is not stored through this adapter.
+            // Writes store the chosen mode in the object's server data.
             set
             {
+                IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
+                OpcUaServerData.MessageSecurityMode = System.Convert.ToString(value, CommonConstants.FormatProviderCultureInfo);
             }
         }
 

@@ -25,13 +25,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         }
 
         /// <summary>
-        /// Disabled in the UI, so the user cannot edit the password through this adapter.
+        /// Enabled, so the password can be typed.
         /// </summary>
         public override bool Enable
         {
             get
             {
-                return false;
+                return true;
             }
         }
 
@@ -58,9 +58,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
                 return OpcUaServerData.Password;
             }
-            // Writes are ignored, so the stored password never changes through this adapter.
+            // Writes store the password in the object's server data.
             set
-            { }
+            {
+                IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
+                OpcUaServerData.Password = Convert.ToString(value, CommonConstants.FormatProviderCultureInfo);
+            }
         }
 
         public override bool ReadOnly

@@ -51,9 +51,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 // The cast is unchecked, so a missing attribute set throws.
                 return OpcUaServerData.SecurityPolicy;
             }
-            // Writes are ignored, so the selection is not stored through this adapter.
+            // Writes store the chosen policy in the object's server data.
             set
             {
+                IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
+                OpcUaServerData.SecurityPolicy = System.Convert.ToString(value, CommonConstants.FormatProviderCultureInfo);
             }
         }
 
@@ -69,7 +71,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         }
 
         /// <summary>
-        /// Always enabled, unlike the user name and password fields.
+        /// Always enabled.
         /// </summary>
         public override bool Enable
         {

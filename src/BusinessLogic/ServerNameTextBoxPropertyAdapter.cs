@@ -56,9 +56,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 // browser dialog.
                 return OpcUaServerData.OPCServer;
             }
-            // Writes are dropped; the browser dialog writes OPCSelectedServer itself.
+            // Writes store the server name; the browser dialog writes OPCSelectedServer itself.
             set
             {
+                IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
+                OpcUaServerData.OPCServer = System.Convert.ToString(value, CommonConstants.FormatProviderCultureInfo);
             }
         }
 

@@ -23,13 +23,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         }
 
         /// <summary>
-        /// Disabled in the UI, so the user name cannot be edited here.
+        /// Enabled, so the user name can be typed.
         /// </summary>
         public override bool Enable
         {
             get
             {
-                return false;
+                return true;
             }
         }
 
@@ -56,9 +56,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
                 return OpcUaServerData.UserName;
             }
-            // Writes are dropped, so the user name never changes through this adapter.
+            // Writes store the user name in the object's server data.
             set
-            { }
+            {
+                IOPCUAServerData OpcUaServerData = m_CoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData;
+                OpcUaServerData.UserName = System.Convert.ToString(value, CommonConstants.FormatProviderCultureInfo);
+            }
         }
 
         public override bool ReadOnly

@@ -404,16 +404,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                 m_OpcUaItemNameMappingConfigAdapter.PropertyValue = string.Empty;
             }
 
-            // For a provider, the data type and array flag are taken even when the tag was
-            // rejected as "Current Write". For a consumer, they are taken only when the tag is not
-            // "Current Read".
+            // The data type and array flag are taken only together with the tag: a provider skips
+            // them for "Current Write", a consumer for "Current Read".
             if (!string.IsNullOrEmpty(idataType) && idataType.Length != 0)
             {
                 VBDataType = idataType;
 
                 if (m_IsProvider)
                 {
-                    ConsumerConnectionSelectedItem(idataType, array);
+                    if (!accessRights.Equals("Current Write"))
+                    {
+                        ConsumerConnectionSelectedItem(idataType, array);
+                    }
                 }
                 else
                 {
