@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
+using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views;
+using Xunit;
+
+namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
+{
+    /// <summary>
+    /// The start: EditObject on each object type opens its view, bound to that object.
+    /// </summary>
+    public class StartTests
+    {
+        [Fact]
+        public void EditObjectOpensTheViewOfEachObjectTypeBoundToThatObject()
+        {
+            HostApplication host = new HostApplication();
+            ExampleProject project = new ExampleProject(host);
+            Set<IOPCUAServerData>(project.Provider, data => data.UserName = "provider user");
+            Set<IOPCUAServerData>(project.Consumer, data => data.UserName = "consumer user");
+            Set<IUpdateTime>(project.Settings, data => data.UpdateTime = "3000");
+            Set<IColumnName>(project.ProviderConnections[1], data => data.ColumnName = "Provider column");
+            Set<IColumnName>(project.ConsumerConnections[1], data => data.ColumnName = "Consumer column");
+
+            AssertView<OPCUAProviderConsumerConfiguration>(host, project.Provider, "UserNameTextBox", "provider user");
+            AssertView<OPCUAProviderConsumerConfiguration>(host, project.Consumer, "UserNameTextBox", "consumer user");
+            AssertView<OpcUAGroupSetting>(host, project.Settings, "UpdateTextBox", "3000");
+            AssertView<OpcUAProviderConsumerConnectionMapping>(host, project.ProviderConnections[1], "ColumnNameTextBox", "Provider column");
+            AssertView<OpcUAProviderConsumerConnectionMapping>(host, project.ConsumerConnections[1], "ColumnNameTextBox", "Consumer column");
+        }
+
+        private static void Set<T>(ICoreObject coreObject, Action<T> set)
+        {
+            set((T)coreObject.GetAttributeSet(typeof(T), false));
+        }
+
+        private static void AssertView<T>(HostApplication host, ICoreObject coreObject, string controlName, string text)
+        {
+            CommandResult result = host.Execute(ApplicationCommands.EditObject, coreObject);
+            Assert.Equal(CommandReturnCodes.Ok, result.ReturnCode);
+            Control view = Assert.IsType<T>(result.ReturnValue) as Control;
+            Assert.Equal(text, view.Controls.Find(controlName, true).Single().Text);
+        }
+    }
+}
