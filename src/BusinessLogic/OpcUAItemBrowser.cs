@@ -7,13 +7,9 @@ using Siemens.Welrator.Hmi.WinCCIDB.Common;
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
 {
     /// <summary>
-    /// Reports the tag chosen in the item browser.
+    /// Reports the variable chosen in the item browser: display name, node id, access rights,
+    /// data type name (of OpcUaDataAccessClientAPI.IDBDataTypeList(), or empty) and array flag.
     /// </summary>
-    /// <param name="tagName">Display name of the variable.</param>
-    /// <param name="itemId">Node id of the variable.</param>
-    /// <param name="accessRights">"Current Read", "Current Write" or "Current Read, Current Write".</param>
-    /// <param name="dataType">Data type name, one of OpcUaDataAccessClientAPI.IDBDataTypeList() or empty.</param>
-    /// <param name="array">Whether the variable holds an array.</param>
     public delegate void OpcItemSelectedCallback(string tagName, string itemId, string accessRights, string dataType, bool array);
 
     /// <summary>
@@ -49,11 +45,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
 
         /// <summary>
         /// Initializes a new instance of the <see cref="OpcUAItemBrowser"/> class connected to the
-        /// server's least secure endpoint without a user.
+        /// least secure endpoint of the server (an endpoint URL or the no-server placeholder) without a user.
         /// </summary>
-        /// <param name="serverName">Endpoint URL of the server, or the no-server placeholder.</param>
-        /// <param name="coreObject">The edited object.</param>
-        /// <param name="workingContext">The working context.</param>
         public OpcUAItemBrowser(string serverName, ICoreObject coreObject, IWorkingContext workingContext)
         {
             m_TreeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
@@ -74,16 +67,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         }
 
         /// <summary>
-        /// Reconnects with the given security policy, message security mode and identity and reloads the tree.
+        /// Reconnects with the named security policy and message security mode, as the user for
+        /// authentication "Login" and anonymously otherwise, and reloads the tree.
         /// </summary>
-        /// <param name="server">Endpoint URL of the server.</param>
-        /// <param name="policy">Security policy name, e.g. "Basic256Sha256".</param>
-        /// <param name="mode">Message security mode name, e.g. "SignAndEncrypt".</param>
-        /// <param name="authentication">"Login" for user name and password, anonymous otherwise.</param>
-        /// <param name="userName">User name for Login.</param>
-        /// <param name="password">Password for Login.</param>
-        /// <param name="coreObject">The edited object.</param>
-        /// <param name="workingContext">The working context.</param>
         public void UpdateOpcUaItemBrowser(string server, string policy, string mode, string authentication, string userName, string password, ICoreObject coreObject, IWorkingContext workingContext)
         {
             bool login = authentication == LoginAuthentication;

@@ -7,10 +7,8 @@ using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common;
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
 {
     /// <summary>
-    /// Reports the server chosen in the server browser.
+    /// Reports the server chosen in the server browser: its URL and the host it was found on.
     /// </summary>
-    /// <param name="serverUrl">Discovery URL of the server.</param>
-    /// <param name="computerName">The host the server was found on.</param>
     public delegate void OpcServerSelectedCallback(string serverUrl, string computerName);
 
     /// <summary>
@@ -52,7 +50,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// Initializes a new instance of the <see cref="OpcUAServerBrowser"/> class listing the servers on the local host.
         /// </summary>
-        /// <param name="coreObject">The edited object.</param>
         public OpcUAServerBrowser(ICoreObject coreObject)
         {
             m_ServerListView = new ListView

@@ -90,11 +90,8 @@ namespace Siemens.Automation.UI.Controls
         protected ControlFacade(WinForms.Control control)
         {
             m_Control = control;
-            lock (s_Facades)
-            {
-                s_Facades.Remove(control);
-                s_Facades.Add(control, this);
-            }
+            s_Facades.Remove(control);
+            s_Facades.Add(control, this);
         }
 
         /// <summary>The adapter the control is bound to; setting it shows its value.</summary>
@@ -124,27 +121,16 @@ namespace Siemens.Automation.UI.Controls
         public static ControlFacade GetFacade(WinForms.Control control)
         {
             ControlFacade facade;
-            lock (s_Facades)
-            {
-                return control != null && s_Facades.TryGetValue(control, out facade) ? facade : null;
-            }
+            return control != null && s_Facades.TryGetValue(control, out facade) ? facade : null;
         }
 
         /// <summary>Unhooks the facade from its adapter and control.</summary>
         public virtual void Dispose()
         {
-            if (m_Adapter != null)
+            Adapter = null;
+            if (GetFacade(m_Control) == this)
             {
-                m_Adapter.PropertyChanged -= AdapterPropertyChanged;
-                m_Adapter = null;
-            }
-            lock (s_Facades)
-            {
-                ControlFacade facade;
-                if (s_Facades.TryGetValue(m_Control, out facade) && facade == this)
-                {
-                    s_Facades.Remove(m_Control);
-                }
+                s_Facades.Remove(m_Control);
             }
         }
 
@@ -177,15 +163,10 @@ namespace Siemens.Automation.UI.Controls
         protected abstract void ShowValue(object value);
 
         /// <summary>Follows the adapter's Enable and ReadOnly.</summary>
-        protected virtual void ShowState(bool enable, bool readOnly)
-        {
-            m_Control.Enabled = enable;
-        }
+        protected virtual void ShowState(bool enable, bool readOnly) => m_Control.Enabled = enable;
 
         /// <summary>Called when the adapter is replaced, before the value is shown.</summary>
-        protected virtual void OnAdapterChanged()
-        {
-        }
+        protected virtual void OnAdapterChanged() { }
 
         /// <summary>
         /// Validates the input and writes it to the adapter. An invalid input or a failed write
@@ -220,11 +201,7 @@ namespace Siemens.Automation.UI.Controls
                 }
                 error = ex.Message;
             }
-            ErrorProvider errorProvider = ErrorProvider.GetErrorProvider(m_Control);
-            if (errorProvider != null)
-            {
-                errorProvider.SetError(m_Control, error ?? string.Empty);
-            }
+            ErrorProvider.GetErrorProvider(m_Control)?.SetError(m_Control, error ?? string.Empty);
             Refresh();
             return error == null;
         }

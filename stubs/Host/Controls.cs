@@ -115,35 +115,10 @@ namespace Siemens.Automation.UI.Controls
                 return ShowHandler(text, details, caption, buttons, icon);
             }
             string message = string.IsNullOrEmpty(details) ? text : text + Environment.NewLine + Environment.NewLine + details;
-            return WinForms.MessageBox.Show(message, caption, Map(buttons), Map(icon));
-        }
-
-        private static WinForms.MessageBoxButtons Map(MessageBoxButtons buttons)
-        {
-            switch (buttons)
-            {
-                case MessageBoxButtons.OKCancel:
-                    return WinForms.MessageBoxButtons.OKCancel;
-                case MessageBoxButtons.YesNo:
-                    return WinForms.MessageBoxButtons.YesNo;
-                default:
-                    return WinForms.MessageBoxButtons.OK;
-            }
-        }
-
-        private static WinForms.MessageBoxIcon Map(MessageBoxIcon icon)
-        {
-            switch (icon)
-            {
-                case MessageBoxIcon.Information:
-                    return WinForms.MessageBoxIcon.Information;
-                case MessageBoxIcon.Warning:
-                    return WinForms.MessageBoxIcon.Warning;
-                case MessageBoxIcon.Error:
-                    return WinForms.MessageBoxIcon.Error;
-                default:
-                    return WinForms.MessageBoxIcon.None;
-            }
+            // The stand-in's buttons and icons bear the names of their Windows Forms counterparts.
+            return WinForms.MessageBox.Show(message, caption,
+                (WinForms.MessageBoxButtons)Enum.Parse(typeof(WinForms.MessageBoxButtons), buttons.ToString()),
+                (WinForms.MessageBoxIcon)Enum.Parse(typeof(WinForms.MessageBoxIcon), icon.ToString()));
         }
     }
 }

@@ -93,21 +93,17 @@ namespace Siemens.Automation.ObjectFrame
             {
                 return this;
             }
-            lock (m_Proxies)
+            object proxy;
+            if (!m_Proxies.TryGetValue(attributeSetType, out proxy) && HasAttributeSet(attributeSetType))
             {
-                object proxy;
-                if (!m_Proxies.TryGetValue(attributeSetType, out proxy) && HasAttributeSet(attributeSetType))
-                {
-                    proxy = new AttributeSetProxy(attributeSetType, this).GetTransparentProxy();
-                    m_Proxies[attributeSetType] = proxy;
-                }
-                if (proxy == null && throwIfMissing)
-                {
-                    throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture,
-                        "The object '{0}' has no attribute set {1}.", Name, attributeSetType));
-                }
-                return proxy;
+                proxy = new AttributeSetProxy(attributeSetType, this).GetTransparentProxy();
+                m_Proxies[attributeSetType] = proxy;
             }
+            if (proxy == null && throwIfMissing)
+            {
+                throw new InvalidOperationException("The object '" + Name + "' has no attribute set " + attributeSetType + ".");
+            }
+            return proxy;
         }
 
         public ICoreObject GetParent() => m_Parent;
@@ -144,28 +140,17 @@ namespace Siemens.Automation.ObjectFrame
         internal object GetValue(string attributeFullName)
         {
             CheckAttribute(attributeFullName);
-            lock (m_Values)
-            {
-                return m_Values[attributeFullName];
-            }
+            return m_Values[attributeFullName];
         }
 
         /// <summary>Writes an attribute, converted to its type, then raises ObjectChangedEvent and the attribute adapter's PropertyChanged.</summary>
         internal void SetValue(string attributeFullName, object value)
         {
             Type type = CheckAttribute(attributeFullName);
-            object converted = Convert(value, type);
-            lock (m_Values)
-            {
-                m_Values[attributeFullName] = converted;
-            }
+            m_Values[attributeFullName] = Convert(value, type);
             ObjectChangedEvent?.Invoke(this, new ObjectChangedEventArgs(attributeFullName));
             AttributeAdapter adapter;
-            lock (m_Adapters)
-            {
-                m_Adapters.TryGetValue(attributeFullName, out adapter);
-            }
-            if (adapter != null)
+            if (m_Adapters.TryGetValue(attributeFullName, out adapter))
             {
                 adapter.RaisePropertyChanged();
             }
@@ -210,16 +195,13 @@ namespace Siemens.Automation.ObjectFrame
             {
                 return null;
             }
-            lock (m_Adapters)
+            AttributeAdapter adapter;
+            if (!m_Adapters.TryGetValue(attributeFullName, out adapter))
             {
-                AttributeAdapter adapter;
-                if (!m_Adapters.TryGetValue(attributeFullName, out adapter))
-                {
-                    adapter = new AttributeAdapter(this, attributeFullName, type);
-                    m_Adapters[attributeFullName] = adapter;
-                }
-                return adapter;
+                adapter = new AttributeAdapter(this, attributeFullName, type);
+                m_Adapters[attributeFullName] = adapter;
             }
+            return adapter;
         }
 
         private static object DefaultValue(Type type)

@@ -25,7 +25,7 @@ namespace Siemens.Automation.CommonServices
         {
             m_Host = host;
             Text = "Project";
-            Size = new Size(1100, 720);
+            Size = new Size(1220, 760);
 
             ProjectTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
             foreach (CoreObject root in roots)
@@ -49,7 +49,7 @@ namespace Siemens.Automation.CommonServices
             MainMenuStrip = MainMenu;
             Controls.Add(split);
             Controls.Add(MainMenu);
-            split.SplitterDistance = 280;
+            split.SplitterDistance = 250;
 
             m_Host.Window = this;
         }
