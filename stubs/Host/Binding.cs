@@ -92,6 +92,7 @@ namespace Siemens.Automation.UI.Controls
             m_Control = control;
             s_Facades.Remove(control);
             s_Facades.Add(control, this);
+            control.Disposed += ControlDisposed;
         }
 
         /// <summary>The adapter the control is bound to; setting it shows its value.</summary>
@@ -128,6 +129,7 @@ namespace Siemens.Automation.UI.Controls
         public virtual void Dispose()
         {
             Adapter = null;
+            m_Control.Disposed -= ControlDisposed;
             if (GetFacade(m_Control) == this)
             {
                 s_Facades.Remove(m_Control);
@@ -223,6 +225,15 @@ namespace Siemens.Automation.UI.Controls
         }
 
         private void AdapterPropertyChanged(object sender, PropertyAdapterUpdateEventArgs e) => Refresh();
+
+        /// <summary>A disposed control no longer listens to its adapter.</summary>
+        private void ControlDisposed(object sender, EventArgs e)
+        {
+            if (m_Adapter != null)
+            {
+                m_Adapter.PropertyChanged -= AdapterPropertyChanged;
+            }
+        }
 
         /// <summary>The outcome of a validation.</summary>
         private class ErrorInfo : IErrorInfo
