@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Linq;
 using Opc.Ua;
+using Siemens.Automation.CommonServices;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;

@@ -8,6 +8,9 @@ using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views;
 using Xunit;
 
+// The views share the host's static hooks (message box, dialogs) and one OPC UA server: run one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 {
     /// <summary>

@@ -10,6 +10,7 @@ node stubs/opcua/server.js 4840 > "$log" 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null || true; rm -f "$log" tests/results.xml' EXIT
 for i in $(seq 60); do grep -q '^ready' "$log" && break; sleep 1; done
+grep -q '^ready' "$log" || { cat "$log"; echo 'The OPC UA stand-in server did not start.'; exit 1; }
 packages=$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')
 status=0
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
