@@ -53,6 +53,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             m_TreeView.BeforeExpand += TreeView_BeforeExpand;
             m_TreeView.AfterSelect += TreeView_AfterSelect;
             m_MessageLabel = new Siemens.Automation.UI.Controls.Label { Dock = DockStyle.Top, Visible = false };
+            Size = new System.Drawing.Size(420, 360);
             Controls.Add(m_TreeView);
             Controls.Add(m_MessageLabel);
             Connect(serverName, null, null, null, null);

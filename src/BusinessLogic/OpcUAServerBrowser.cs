@@ -64,6 +64,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             m_ServerListView.Columns.Add(string.Empty, 200);
             m_ServerListView.Columns.Add(string.Empty, 300);
             m_ServerListView.ItemSelectionChanged += ServerListView_ItemSelectionChanged;
+            Size = new System.Drawing.Size(520, 240);
             m_MessageLabel = new Siemens.Automation.UI.Controls.Label
             {
                 Dock = DockStyle.Top,

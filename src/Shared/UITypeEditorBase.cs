@@ -107,6 +107,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 dialog.CancelButton = cancel;
                 size.Height += ButtonRowHeight;
             }
+            else
+            {
+                // Without buttons, Escape closes the dialog as its window's close box does.
+                dialog.KeyPreview = true;
+                dialog.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Escape) dialog.Close(); };
+            }
             control.BringToFront();
             dialog.ClientSize = size;
             return dialog;
