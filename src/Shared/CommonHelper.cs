@@ -113,8 +113,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
         /// </summary>
         /// <param name="timeUnitAdapter">Adapter of the unit; empty or unknown means ms.</param>
         /// <param name="updateTimeAdapter">Adapter of the update time in milliseconds.</param>
-        /// <param name="rateAdapter">Adapter that shows the rate: a number type of its own gets the
-        /// rate as that type, else the rate is text.</param>
+        /// <param name="rateAdapter">Adapter that shows the rate.</param>
         public object GetUpdatedRate(IPropertyAdapter timeUnitAdapter, IPropertyAdapter updateTimeAdapter, IPropertyAdapter rateAdapter)
         {
             string shown = updateTimeAdapter != null ? Convert.ToString(updateTimeAdapter.PropertyValue, CommonConstants.FormatProviderCultureInfo) : string.Empty;
@@ -124,11 +123,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                 return shown;
             }
             decimal rate = decimal.Round(milliseconds / UnitFactor(timeUnitAdapter), 3);
-            Type type = rateAdapter != null ? rateAdapter.PropertyType : null;
-            if (type != null && type.IsPrimitive && type != typeof(bool) && type != typeof(char))
-            {
-                return Convert.ChangeType(rate, type, CommonConstants.FormatProviderCultureInfo);
-            }
             return rate.ToString("0.###", CommonConstants.FormatProviderCultureInfo);
         }
 

@@ -31,7 +31,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
             // 
             // HeaderLabel
             // 
-            this.HeaderLabel.Font = new Font("Siemens TIA Portal Basic", 14F, FontStyle.Bold, GraphicsUnit.Pixel);
+            this.HeaderLabel.Font = new Font(SystemFonts.DefaultFont.FontFamily, 14F, FontStyle.Bold, GraphicsUnit.Pixel);
             this.HeaderLabel.Location = new Point(12, 12);
             this.HeaderLabel.Name = "HeaderLabel";
             this.HeaderLabel.Size = new Size(553, 18);
