@@ -10,6 +10,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views;
 using Xunit;
+using static Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests.TestViews;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 {
@@ -33,36 +34,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
         private OPCUAProviderConsumerConfiguration Open(CoreObject coreObject)
         {
             return (OPCUAProviderConsumerConfiguration)m_Host.Execute(ApplicationCommands.EditObject, coreObject).ReturnValue;
-        }
-
-        private static T Find<T>(Control view, string name) where T : Control
-        {
-            return (T)view.Controls.Find(name, true).Single();
-        }
-
-        private static void Type(System.Windows.Forms.TextBox textBox, string text)
-        {
-            textBox.Text = text;
-            ((TextBoxFacade)ControlFacade.GetFacade(textBox)).Commit();
-        }
-
-        /// <summary>Opens the list like the user does and returns what it offers.</summary>
-        private static string[] Items(System.Windows.Forms.ComboBox comboBox)
-        {
-            ((ComboBoxFacade)ControlFacade.GetFacade(comboBox)).RefreshItems();
-            return comboBox.Items.Cast<object>().Select(item => item.ToString()).ToArray();
-        }
-
-        private static void Choose(System.Windows.Forms.ComboBox comboBox, string item)
-        {
-            Assert.Contains(item, Items(comboBox));
-            comboBox.SelectedItem = item;
-            ((ComboBoxFacade)ControlFacade.GetFacade(comboBox)).Commit();
-        }
-
-        private static IOPCUAServerData ServerData(CoreObject coreObject)
-        {
-            return (IOPCUAServerData)coreObject.GetAttributeSet(typeof(IOPCUAServerData), false);
         }
 
         /// <summary>
@@ -113,8 +84,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             string url = ChooseServer(view);
 
             Assert.NotNull(url);
-            Assert.Equal(url, ServerData(m_Project.Provider).OPCServer);
-            Assert.Equal(url, ServerData(m_Project.Provider).OPCSelectedServer);
+            Assert.Equal(url, Attributes<IOPCUAServerData>(m_Project.Provider).OPCServer);
+            Assert.Equal(url, Attributes<IOPCUAServerData>(m_Project.Provider).OPCSelectedServer);
             Assert.Equal(url, Find<System.Windows.Forms.TextBox>(view, "ServerNameTextBox").Text);
         }
 
@@ -134,8 +105,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             Assert.Equal(new[] { "Sign", "SignAndEncrypt" }, Items(mode));
             Choose(mode, "SignAndEncrypt");
 
-            Assert.Equal("Basic256Sha256", ServerData(m_Project.Provider).SecurityPolicy);
-            Assert.Equal("SignAndEncrypt", ServerData(m_Project.Provider).MessageSecurityMode);
+            Assert.Equal("Basic256Sha256", Attributes<IOPCUAServerData>(m_Project.Provider).SecurityPolicy);
+            Assert.Equal("SignAndEncrypt", Attributes<IOPCUAServerData>(m_Project.Provider).MessageSecurityMode);
         }
 
         [Fact]
@@ -151,7 +122,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             Type(Find<System.Windows.Forms.TextBox>(view, "UserNameTextBox"), "operator");
             Type(password, "secret");
 
-            IOPCUAServerData serverData = ServerData(m_Project.Provider);
+            IOPCUAServerData serverData = Attributes<IOPCUAServerData>(m_Project.Provider);
             Assert.Equal(OpcUaAuthentication.Login, serverData.Authentication);
             Assert.Equal("operator", serverData.UserName);
             Assert.Equal("secret", serverData.Password);
@@ -170,8 +141,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 
             string url = ChooseServer(view);
 
-            Assert.Equal(url, ServerData(m_Project.Consumer).OPCSelectedServer);
-            Assert.True(string.IsNullOrEmpty(ServerData(m_Project.Provider).OPCSelectedServer));
+            Assert.Equal(url, Attributes<IOPCUAServerData>(m_Project.Consumer).OPCSelectedServer);
+            Assert.True(string.IsNullOrEmpty(Attributes<IOPCUAServerData>(m_Project.Provider).OPCSelectedServer));
         }
     }
 }

@@ -8,6 +8,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Xunit;
+using static Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests.TestViews;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 {
@@ -36,15 +37,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             return provider ? project.ProviderConnections[0] : project.ConsumerConnections[1];
         }
 
-        private static T Attributes<T>(CoreObject coreObject) where T : class
-        {
-            return (T)coreObject.GetAttributeSet(typeof(T), false);
-        }
-
         /// <summary>Provider with login, consumer anonymous; the fresh object starts with the other one.</summary>
         [Theory]
         [InlineData(true, "opc.tcp://localhost:4840", "Basic256Sha256", "SignAndEncrypt", OpcUaAuthentication.Login)]
-        [InlineData(false, "opc.tcp://127.0.0.1:4841", "None", "None", OpcUaAuthentication.Anonymous)]
+        [InlineData(false, "opc.tcp://localhost:4841", "None", "None", OpcUaAuthentication.Anonymous)]
         public void ServerConnection_RoundTrips_AndExportHoldsNoPlainCredentials(bool provider, string server, string policy, string mode, OpcUaAuthentication authentication)
         {
             ExampleProject project = NewProject();

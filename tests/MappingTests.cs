@@ -9,6 +9,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Xunit;
+using static Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests.TestViews;
 using MessageBox = Siemens.Automation.UI.Controls.MessageBox;
 using MessageBoxIcon = Siemens.Automation.UI.Controls.MessageBoxIcon;
 
@@ -42,15 +43,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             m_Views.ForEach(view => view.Dispose());
         }
 
-        private static T Data<T>(ICoreObject coreObject) where T : class
-        {
-            return (T)coreObject.GetAttributeSet(typeof(T), false);
-        }
-
         /// <summary>Points the provider or consumer at the stand-in server, then opens the object's view.</summary>
         private Control Open(CoreObject server, string policy, CoreObject coreObject)
         {
-            IOPCUAServerData data = Data<IOPCUAServerData>(server);
+            IOPCUAServerData data = Attributes<IOPCUAServerData>(server);
             data.OPCSelectedServer = OpcUaTests.Server;
             data.SecurityPolicy = policy;
             data.MessageSecurityMode = "None";
@@ -75,10 +71,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 
         private static void AssertMapping(CoreObject mapping, string column, string item, string dataType, bool array)
         {
-            Assert.Equal(column, Data<IColumnName>(mapping).ColumnName);
-            Assert.Equal(item, Data<IItemID>(mapping).ItemID);
-            Assert.Equal(dataType, Data<IDataType>(mapping).DataType);
-            Assert.Equal(array, Data<IArrayType>(mapping).ArrayType);
+            Assert.Equal(column, Attributes<IColumnName>(mapping).ColumnName);
+            Assert.Equal(item, Attributes<IItemID>(mapping).ItemID);
+            Assert.Equal(dataType, Attributes<IDataType>(mapping).DataType);
+            Assert.Equal(array, Attributes<IArrayType>(mapping).ArrayType);
         }
 
         [Fact]
@@ -111,9 +107,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
         public void ConsumerMappingRefusesAReadOnlyTag()
         {
             CoreObject mapping = m_Project.ConsumerConnections[0];
-            Data<IColumnName>(mapping).ColumnName = "Message";
-            Data<IItemID>(mapping).ItemID = Device + "Message";
-            Data<IDataType>(mapping).DataType = "String";
+            Attributes<IColumnName>(mapping).ColumnName = "Message";
+            Attributes<IItemID>(mapping).ItemID = Device + "Message";
+            Attributes<IDataType>(mapping).DataType = "String";
             Control view = Open(m_Project.Consumer, "None", mapping);
 
             Choose(view, "Temperature");
@@ -128,8 +124,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             ((System.Windows.Forms.RadioButton)view.Controls.Find("SendValuesAfterRadioButton", true).Single()).Checked = true;
             System.Windows.Forms.TextBox itemBox = (System.Windows.Forms.TextBox)view.Controls.Find("ItemIDTextBox", true).Single();
             TextBoxFacade facade = (TextBoxFacade)ControlFacade.GetFacade(itemBox);
-            IOPCUASettingsData settings = Data<IOPCUASettingsData>(m_Project.Settings);
-            ITriggerItemAndConfirmation trigger = Data<ITriggerItemAndConfirmation>(m_Project.Settings);
+            IOPCUASettingsData settings = Attributes<IOPCUASettingsData>(m_Project.Settings);
+            ITriggerItemAndConfirmation trigger = Attributes<ITriggerItemAndConfirmation>(m_Project.Settings);
 
             TextBoxFacade.ShowDialogHandler = dialog => { Choose(dialog, "Message"); return DialogResult.OK; };
             facade.EditValue();

@@ -8,6 +8,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Xunit;
+using static Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests.TestViews;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 {
@@ -35,7 +36,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 
         private void SelectServer(string url)
         {
-            ((IOPCUAServerData)m_Project.Provider.GetAttributeSet(typeof(IOPCUAServerData), false)).OPCSelectedServer = url;
+            (Attributes<IOPCUAServerData>(m_Project.Provider)).OPCSelectedServer = url;
         }
 
         [Fact]

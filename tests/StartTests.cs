@@ -7,6 +7,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views;
 using Xunit;
+using static Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests.TestViews;
 
 // The views share the host's static hooks (message box, dialogs) and one OPC UA server: run one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,22 +24,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
         {
             HostApplication host = new HostApplication();
             ExampleProject project = new ExampleProject(host);
-            Set<IOPCUAServerData>(project.Provider, data => data.UserName = "provider user");
-            Set<IOPCUAServerData>(project.Consumer, data => data.UserName = "consumer user");
-            Set<IUpdateTime>(project.Settings, data => data.UpdateTime = "3000");
-            Set<IColumnName>(project.ProviderConnections[1], data => data.ColumnName = "Provider column");
-            Set<IColumnName>(project.ConsumerConnections[1], data => data.ColumnName = "Consumer column");
+            Attributes<IOPCUAServerData>(project.Provider).UserName = "provider user";
+            Attributes<IOPCUAServerData>(project.Consumer).UserName = "consumer user";
+            Attributes<IUpdateTime>(project.Settings).UpdateTime = "3000";
+            Attributes<IColumnName>(project.ProviderConnections[1]).ColumnName = "Provider column";
+            Attributes<IColumnName>(project.ConsumerConnections[1]).ColumnName = "Consumer column";
 
             AssertView<OPCUAProviderConsumerConfiguration>(host, project.Provider, "UserNameTextBox", "provider user");
             AssertView<OPCUAProviderConsumerConfiguration>(host, project.Consumer, "UserNameTextBox", "consumer user");
             AssertView<OpcUAGroupSetting>(host, project.Settings, "UpdateTextBox", "3000");
             AssertView<OpcUAProviderConsumerConnectionMapping>(host, project.ProviderConnections[1], "ColumnNameTextBox", "Provider column");
             AssertView<OpcUAProviderConsumerConnectionMapping>(host, project.ConsumerConnections[1], "ColumnNameTextBox", "Consumer column");
-        }
-
-        private static void Set<T>(ICoreObject coreObject, Action<T> set)
-        {
-            set((T)coreObject.GetAttributeSet(typeof(T), false));
         }
 
         private static void AssertView<T>(HostApplication host, ICoreObject coreObject, string controlName, string text)
