@@ -36,7 +36,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
 
         private void SelectServer(string url)
         {
-            (Attributes<IOPCUAServerData>(m_Project.Provider)).OPCSelectedServer = url;
+            Attributes<IOPCUAServerData>(m_Project.Provider).OPCSelectedServer = url;
         }
 
         [Fact]
