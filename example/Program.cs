@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using Siemens.Automation.CommonServices;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example
 {
@@ -43,9 +44,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    XmlDocument document = new XmlDocument();
-                    document.Load(dialog.FileName);
-                    project.Import(document);
+                    try
+                    {
+                        XmlDocument document = new XmlDocument();
+                        document.Load(dialog.FileName);
+                        project.Import(document);
+                    }
+                    catch (Exception ex) when (ex is IdbcsException || ex is ArgumentNullException || ex is XmlException)
+                    {
+                        // The host reports an import that the plug-in refuses and goes on.
+                        Siemens.Automation.UI.Controls.MessageBox.Show("The file could not be imported.", ex.Message, "Import",
+                            Siemens.Automation.UI.Controls.MessageBoxButtons.OK, Siemens.Automation.UI.Controls.MessageBoxIcon.Error);
+                    }
                 }
             }
         }

@@ -62,6 +62,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             target.Authentication = authentication == OpcUaAuthentication.Login ? OpcUaAuthentication.Anonymous : OpcUaAuthentication.Login;
             Assert.True(provider ? m_Set.SetProviderCoreObject(fresh, node) : m_Set.SetConsumerCoreObject(fresh, node));
             Assert.Equal(server, target.OPCSelectedServer);
+            Assert.Equal(server, target.OPCServer);
             Assert.Equal(policy, target.SecurityPolicy);
             Assert.Equal(mode, target.MessageSecurityMode);
             Assert.Equal(authentication, target.Authentication);

@@ -71,6 +71,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                     // The first field is always present after Split, even when the decrypted
                     // string is empty.
                     OPCUAServerDataObject.OPCSelectedServer = OPCServerElement[0];
+                    OPCUAServerDataObject.OPCServer = OPCServerElement[0];
                     // Field 2 is the security policy, stored as a number and saved as the enum
                     // name. A non-numeric value throws and surfaces as IdbcsException.
                     if (OPCServerElement.Capacity > 2)
@@ -284,6 +285,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                     OPCSeverDataString = Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common.CommonHelper.SingletonInstance.DecryptString(doc.GetElementsByTagName("OPCUADAServer")[0].InnerText);
                     List<string> OPCServerElement = (OPCSeverDataString.Split(',', ';')).ToList<string>();
                     OPCUAServerDataObject.OPCSelectedServer = OPCServerElement[0];
+                    OPCUAServerDataObject.OPCServer = OPCServerElement[0];
                     if (OPCServerElement.Capacity > 2)
                     {
                         SECURITY_POLICY opcSecurityPolicy = (SECURITY_POLICY)System.Enum.ToObject(typeof(SECURITY_POLICY), Convert.ToInt16(OPCServerElement[2]));

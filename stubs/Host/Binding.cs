@@ -438,12 +438,13 @@ namespace Siemens.Automation.UI.Controls
         {
             m_ComboBox = comboBox;
             m_ComboBox.DropDown += ComboBoxDropDown;
+            m_ComboBox.Enter += ComboBoxDropDown;
             m_ComboBox.SelectionChangeCommitted += ComboBoxSelectionChangeCommitted;
             m_ComboBox.Leave += ComboBoxLeave;
             m_ComboBox.Validating += ComboBoxLeave;
         }
 
-        /// <summary>Fills the list from the adapter's standard values and shows the value again (the DropDown handler).</summary>
+        /// <summary>Fills the list from the adapter's standard values and shows the value again (the DropDown and Enter handler: Mono sizes the list before DropDown fills it).</summary>
         public void RefreshItems()
         {
             TypeConverter converter = Adapter != null ? Adapter.TypeConverter : null;
@@ -495,6 +496,7 @@ namespace Siemens.Automation.UI.Controls
         public override void Dispose()
         {
             m_ComboBox.DropDown -= ComboBoxDropDown;
+            m_ComboBox.Enter -= ComboBoxDropDown;
             m_ComboBox.SelectionChangeCommitted -= ComboBoxSelectionChangeCommitted;
             m_ComboBox.Leave -= ComboBoxLeave;
             m_ComboBox.Validating -= ComboBoxLeave;

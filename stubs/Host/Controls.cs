@@ -53,6 +53,8 @@ namespace Siemens.Automation.UI.Controls
         public ComboBoxDropDownListWidth ComoBoxDropDownListWidth { get; set; }
         public bool DisplayContextMenu { get; set; }
         public ImageList ImageList { get; set; }
+        /// <summary>The host's combo box draws its rows itself; Mono draws no text in rows this low, so it is kept here only.</summary>
+        public new int ItemHeight { get; set; }
         public new bool MouseHover { get; set; }
         public string PromptText { get; set; }
         public List<int> SeparatorsList { get; set; }
