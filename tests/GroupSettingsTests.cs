@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
+using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Example;
@@ -62,6 +65,45 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Tests
             Find<System.Windows.Forms.RadioButton>(m_View, "SendAlwaysAllValuesRadioButton").Checked = true;
             Assert.Equal(SendingOptions.SendAlwaysAll, settings.DataTransferOptions);
             Assert.All(triggerControls, control => Assert.False(control.Enabled));
+        }
+
+        [Fact]
+        public void AHandlerAddedTwiceAndRemovedOnceIsNoLongerCalled()
+        {
+            IPropertyAdapter[] adapters = new[] { "TriggerValueTextBox", "DataTypeComboBox", "UpdateTextBox" }
+                .Select(name => ControlFacade.GetFacade(Find<Control>(m_View, name)).Adapter).ToArray();
+            m_View.Dispose();
+            int calls = 0;
+            EventHandler<PropertyAdapterUpdateEventArgs> handler = (sender, e) => calls++;
+            foreach (IPropertyAdapter adapter in adapters)
+            {
+                adapter.PropertyChanged += handler;
+                adapter.PropertyChanged += handler;
+                adapter.PropertyChanged -= handler;
+            }
+
+            Attributes<IOPCUASettingsData>(m_Project.Settings).DataTransferOptions = SendingOptions.SendAfter;
+            Attributes<ITimeUnit>(m_Project.Settings).TimeUnit = "secs";
+            Assert.Equal(0, calls);
+        }
+
+        /// <summary>An object whose host serves no property container.</summary>
+        private class ObjectWithoutContainer : ICoreObject, IServiceProvider
+        {
+            public object GetAttributeSet(Type attributeSetType, bool throwIfMissing) => null;
+            public ICoreObject GetParent() => null;
+            public ICoreObject GetLinkedObject(string linkName, GetLinkedObjectsFlags flags) => null;
+            public IObjectType GetObjectType() => null;
+            public object GetService(Type serviceType) => null;
+        }
+
+        [Fact]
+        public void AnObjectWithoutPropertyContainerKeepsTheDesignerValues()
+        {
+            using (OpcUAGroupSetting view = new OpcUAGroupSetting(null, new ObjectWithoutContainer()))
+            {
+                Assert.Equal("1000", Find<System.Windows.Forms.TextBox>(view, "UpdateTextBox").Text);
+            }
         }
     }
 }

@@ -92,6 +92,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         {
             add
             {
+                // Both sources are listened to once, while this adapter has handlers.
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcUaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                    m_OpcUaTriggerItemIDAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
+                }
                 // A handler that is already in the list is not added again, so repeated
                 // subscription of the same handler fires it only once.
                 if (m_PropertyChanged == null || m_PropertyChanged.GetInvocationList() == null ||
@@ -99,21 +105,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 {
                     m_PropertyChanged += value;
                 }
-                // The source subscriptions are added on every add, even when the handler itself
-                // was skipped, so each add also adds one more forward from both sources.
-                m_OpcUaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
-                m_OpcUaTriggerItemIDAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
             }
             remove
             {
                 if (m_PropertyChanged != null)
                 {
                     m_PropertyChanged -= value;
+                    // The sources are let go with the last handler.
+                    if (m_PropertyChanged == null)
+                    {
+                        m_OpcUaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                        m_OpcUaTriggerItemIDAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
+                    }
                 }
-                // A new delegate with the same target and method detaches one matching earlier
-                // subscription.
-                m_OpcUaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
-                m_OpcUaTriggerItemIDAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(ItemIDChanged);
             }
         }
 

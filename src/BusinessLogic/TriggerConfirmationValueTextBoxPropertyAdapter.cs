@@ -78,14 +78,20 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             add
             {
                 //添加核心对象属性值更改事件处理函数
-                ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent += new ObjectChangedEventHandler(ObjectChangedEvent);
+                if (m_PropertyChanged == null)
+                {
+                    ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent += new ObjectChangedEventHandler(ObjectChangedEvent);
+                }
                 m_PropertyChanged += value;
             }
             remove
             {
                 m_PropertyChanged -= value;
                 //移除核心对象属性值更改事件处理函数
-                ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent -= new ObjectChangedEventHandler(ObjectChangedEvent);
+                if (m_PropertyChanged == null)
+                {
+                    ((ICoreObjectEvents)m_CoreObject).ObjectChangedEvent -= new ObjectChangedEventHandler(ObjectChangedEvent);
+                }
 
             }
         }

@@ -107,6 +107,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         {
             add
             {
+                // The sending option is listened to once, while this adapter has handlers.
+                if (m_PropertyChanged == null)
+                {
+                    m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                }
                 // A handler that is already subscribed is not added twice, so it fires only once
                 // per change.
                 if (m_PropertyChanged == null || m_PropertyChanged.GetInvocationList() == null ||
@@ -114,17 +119,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 {
                     m_PropertyChanged += value;
                 }
-                // The source subscription is added on every add, so each add also adds one more
-                // forward from the sending option.
-                m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
             }
             remove
             {
                 if (m_PropertyChanged != null)
                 {
                     m_PropertyChanged -= value;
+                    if (m_PropertyChanged == null)
+                    {
+                        m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                    }
                 }
-                m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
             }
         }
 

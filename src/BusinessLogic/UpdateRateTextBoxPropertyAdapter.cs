@@ -33,19 +33,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         private event EventHandler<PropertyAdapterUpdateEventArgs> m_PropertyChanged;
 
         /// <summary>
-        /// Subscribing here also hooks both underlying adapters, so a change to either the time or
-        /// the unit is reported as a change of this combined value.
+        /// The first subscription here also hooks both underlying adapters, so a change to either
+        /// the time or the unit is reported as a change of this combined value.
         /// </summary>
         public override event EventHandler<PropertyAdapterUpdateEventArgs> PropertyChanged
         {
             add
             {
-                if (ThisAdapter != null)
+                if (ThisAdapter != null && m_PropertyChanged == null)
                 {
                     ThisAdapter.PropertyChanged += ThisAdapterPropertyChanged;
                 }
 
-                if (m_TimeUnitAdapter != null)
+                if (m_TimeUnitAdapter != null && m_PropertyChanged == null)
                 {
                     m_TimeUnitAdapter.PropertyChanged += ThisAdapterPropertyChanged;
                 }
@@ -59,8 +59,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 }
             }
 
-            // Unhooks both underlying adapters on any removal, even while other handlers remain
-            // subscribed.
+            // Unhooks both underlying adapters when the last handler is removed.
             remove
             {
                 if (m_PropertyChanged != null)
@@ -68,11 +67,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                     m_PropertyChanged -= value;
                 }
 
-                if (m_TimeUnitAdapter != null)
+                if (m_TimeUnitAdapter != null && m_PropertyChanged == null)
                 {
                     m_TimeUnitAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
                 }
-                if (ThisAdapter != null)
+                if (ThisAdapter != null && m_PropertyChanged == null)
                 {
                     ThisAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
                 }

@@ -71,7 +71,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                     // en-US so the stored text never depends on the user's culture.
                     if (propCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"] != null )
                     {
-                        if(string.IsNullOrEmpty(propCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"].PropertyValue.ToString()))
+                        if(string.IsNullOrEmpty(Convert.ToString(propCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"].PropertyValue)))
                             propCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAAttributesExt.UpdateTime"].PropertyValue
                             = Convert.ToString(1000, CultureInfo.CreateSpecificCulture("en-US"));
                     }
@@ -83,29 +83,27 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                     m_ViewAdapter.CreateFacades(this, propCont);
 
 
+                    // These adapters index m_PropCont, which holds the same service lookup as
+                    // propCont, so they are built only when a container was found.
+                    TextBoxFacade inputControlFacade = new TextBoxFacade(ItemIDTextBox);
+                    TriggerItemIdTextBoxPropertyAdapter triggerItemIdTextBoxPropertyAdapter =
+                        new TriggerItemIdTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerName"],
+                                                                m_CoreObject, m_WorkingContext);
+                    inputControlFacade.Adapter = triggerItemIdTextBoxPropertyAdapter;
+
+                    TextBoxFacade triggerIdFacade = new TextBoxFacade(TriggerValueTextBox);
+                    TriggerValueTextBoxPropertyAdapter triggerValueTextBoxPropertyAdapter =
+                        new TriggerValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerValue.TriggerValue"],
+                                                                m_CoreObject);
+                    triggerIdFacade.Adapter = triggerValueTextBoxPropertyAdapter;
+
+
+                    TextBoxFacade triggerConFacade = new TextBoxFacade(TriggerConfirmationValueTextBox);
+                    TriggerConfirmationValueTextBoxPropertyAdapter triggerConfirmationValueTextBoxPropertyAdapter =
+                        new TriggerConfirmationValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerConfirmation"],
+                                                                           m_CoreObject);
+                    triggerConFacade.Adapter = triggerConfirmationValueTextBoxPropertyAdapter;
                 }
-
-                // These adapters are built even when propCont is null, and they index m_PropCont.
-                // m_PropCont holds the same service lookup as propCont, so a missing container
-                // reaches these lines.
-                TextBoxFacade inputControlFacade = new TextBoxFacade(ItemIDTextBox);
-                TriggerItemIdTextBoxPropertyAdapter triggerItemIdTextBoxPropertyAdapter =
-                    new TriggerItemIdTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerName"],
-                                                            m_CoreObject, m_WorkingContext);
-                inputControlFacade.Adapter = triggerItemIdTextBoxPropertyAdapter;
-
-                TextBoxFacade triggerIdFacade = new TextBoxFacade(TriggerValueTextBox);
-                TriggerValueTextBoxPropertyAdapter triggerValueTextBoxPropertyAdapter =
-                    new TriggerValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerValue.TriggerValue"],
-                                                            m_CoreObject);
-                triggerIdFacade.Adapter = triggerValueTextBoxPropertyAdapter;
-
-
-                TextBoxFacade triggerConFacade = new TextBoxFacade(TriggerConfirmationValueTextBox);
-                TriggerConfirmationValueTextBoxPropertyAdapter triggerConfirmationValueTextBoxPropertyAdapter =
-                    new TriggerConfirmationValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerConfirmation"],
-                                                                       m_CoreObject);
-                triggerConFacade.Adapter = triggerConfirmationValueTextBoxPropertyAdapter;
 
                 // Initialize UI
                 UpdateUI();
@@ -162,8 +160,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // components holds only designer-created components. The facades and adapters made in
-            // the constructor are not added to it, so they are not disposed here.
+            // components holds only designer-created components; the view adapter disposes the
+            // facades that CreateFacades made.
+            if (disposing && (m_ViewAdapter != null))
+            {
+                m_ViewAdapter.Dispose();
+                m_ViewAdapter = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
