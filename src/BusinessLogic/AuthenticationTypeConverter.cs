@@ -47,8 +47,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
          
-            StandardValuesCollection standardValuesCollection = new System.ComponentModel.TypeConverter.StandardValuesCollection(m_Items);
-            return standardValuesCollection;
+            return new StandardValuesCollection(m_Items);
 
         }
         public override bool IsValid(ITypeDescriptorContext context, object value)

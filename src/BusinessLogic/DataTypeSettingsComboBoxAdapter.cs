@@ -34,12 +34,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             m_CoreObject = coreObject;
             // Casting a null core object gives null, but a non-null object that is not a service
             // provider throws here, before the null check below.
-            IServiceProvider serviceprovider = (IServiceProvider)m_CoreObject;
+            IServiceProvider serviceProvider = (IServiceProvider)m_CoreObject;
             //本步骤获取核心对象对应的属性容器对象
             if (m_CoreObject != null)
             {
                 //获取核心对象属性容器
-                m_PropCont = serviceprovider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                m_PropCont = serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
             }
 
             //获取属性管理器

@@ -25,10 +25,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             ForwarderBase dataTypeSettingsForwarderBase = new ForwarderBase(dataTypeSettingsAdapter);
             // The direct cast assumes every core object passed in also implements the connector
             // interface; otherwise it throws here.
-            IBusinessLogicConnector bc = (IBusinessLogicConnector)coreObject;
-            BaseDataLogic<IPropertyContainerForwarder> dataLogicLocal = new BaseDataLogic<IPropertyContainerForwarder>(dataTypeSettingsForwarderBase, coreObject);
-            bc.SetBusinessLogic(serviceCookie, dataLogicLocal);
-            return dataLogicLocal;
+            IBusinessLogicConnector connector = (IBusinessLogicConnector)coreObject;
+            BaseDataLogic<IPropertyContainerForwarder> dataLogic = new BaseDataLogic<IPropertyContainerForwarder>(dataTypeSettingsForwarderBase, coreObject);
+            connector.SetBusinessLogic(serviceCookie, dataLogic);
+            return dataLogic;
         }
     }
 }

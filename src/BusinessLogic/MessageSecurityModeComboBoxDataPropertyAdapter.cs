@@ -14,7 +14,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// The converter is built once with the core object and shared by every read of
         /// TypeConverter.
         /// </summary>
-        private MessageSecurityModeComboBoxDataTypeConverter m_ProviderArchiveDataConverter;
+        private MessageSecurityModeComboBoxDataTypeConverter m_MessageSecurityModeConverter;
         private ICoreObject m_CoreObject;
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 m_CoreObject = coreObject;
             }
 
-            m_ProviderArchiveDataConverter = new MessageSecurityModeComboBoxDataTypeConverter(m_CoreObject);
+            m_MessageSecurityModeConverter = new MessageSecurityModeComboBoxDataTypeConverter(m_CoreObject);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             {
                 // Its values depend on the security policy and selected server that are current
                 // when the list is opened.
-                return m_ProviderArchiveDataConverter;
+                return m_MessageSecurityModeConverter;
             }
         }
 

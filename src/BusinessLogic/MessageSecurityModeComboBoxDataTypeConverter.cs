@@ -82,10 +82,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // choices stay in line with the policy box.
             List<string> items = new List<string>();
 
-            string securityPolicyUi = string.Empty;
+            string securityPolicyUri = string.Empty;
             
             string securityPolicy = string.Empty;
-            string endPointUrl = string.Empty;
+            string endpointUrl = string.Empty;
 
             // The cast runs before the null check; a null core object gives a null provider, which
             // is never used because of the check below.
@@ -102,14 +102,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                     if (m_PropertyContainer != null)
                     {
                         securityPolicy = Convert.ToString(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.SecurityPolicy"].PropertyValue, CommonConstants.FormatProviderCultureInfo);
-                        endPointUrl = Convert.ToString(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.OPCSelectedServer"].PropertyValue, CommonConstants.FormatProviderCultureInfo);
+                        endpointUrl = Convert.ToString(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.OPCSelectedServer"].PropertyValue, CommonConstants.FormatProviderCultureInfo);
 
                         // Without a selected server URL the list is null, not empty.
-                        if (!string.IsNullOrEmpty(endPointUrl) && m_OpcUaClientHelper != null)
+                        if (!string.IsNullOrEmpty(endpointUrl) && m_OpcUaClientHelper != null)
                         {
                             // Fetches the endpoints from the server each time the list opens, so a
                             // slow or unreachable server delays the dropdown.
-                            m_Endpoints = m_OpcUaClientHelper.GetEndpoints(endPointUrl);
+                            m_Endpoints = m_OpcUaClientHelper.GetEndpoints(endpointUrl);
 
                             if (!string.IsNullOrEmpty(securityPolicy) && m_OpcUaClientHelper != null && m_Endpoints != null)
                             {
@@ -123,23 +123,23 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                                         break;
                                     
                                     case "Basic128Rsa15":
-                                        securityPolicyUi = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic128Rsa15");
+                                        securityPolicyUri = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic128Rsa15");
 
-                                        GetAndAddSecuritypolicyModeComboBox(items, securityPolicyUi);
+                                        AddMessageSecurityModes(items, securityPolicyUri);
 
                                         break;
 
                                     case "Basic256":
-                                        securityPolicyUi = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic256");
+                                        securityPolicyUri = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic256");
 
-                                        GetAndAddSecuritypolicyModeComboBox(items, securityPolicyUi);
+                                        AddMessageSecurityModes(items, securityPolicyUri);
 
                                         break;
 
                                     case "Basic256Sha256":
-                                        securityPolicyUi = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic256Sha256");
+                                        securityPolicyUri = OpcUaDataAccessClientAPI.GetSecurityPolicy("Basic256Sha256");
 
-                                        GetAndAddSecuritypolicyModeComboBox(items, securityPolicyUi);
+                                        AddMessageSecurityModes(items, securityPolicyUri);
 
                                         break;
 
@@ -184,16 +184,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// Adds Sign, then SignAndEncrypt, each only when a matching endpoint exists, so the list
         /// keeps that order and may be empty.
         /// </summary>
-        private void GetAndAddSecuritypolicyModeComboBox(List<string> items, string securityPolicyUtri)
+        private void AddMessageSecurityModes(List<string> items, string securityPolicyUri)
         {
             // Display the Sign ComboBox value
-            if (m_OpcUaClientHelper.GetMatchingEndpoint(m_Endpoints, securityPolicyUtri, MessageSecurityMode.Sign) != null)
+            if (m_OpcUaClientHelper.GetMatchingEndpoint(m_Endpoints, securityPolicyUri, MessageSecurityMode.Sign) != null)
             {
                 items.Add("Sign");
             }
 
             // Display the Sign And Encrypt ComboBox value            
-            if (m_OpcUaClientHelper.GetMatchingEndpoint(m_Endpoints, securityPolicyUtri, MessageSecurityMode.SignAndEncrypt) != null)
+            if (m_OpcUaClientHelper.GetMatchingEndpoint(m_Endpoints, securityPolicyUri, MessageSecurityMode.SignAndEncrypt) != null)
             {
                 items.Add("SignAndEncrypt");
             }

@@ -12,18 +12,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
     internal class PasswordTextBoxForwarder : ForwarderBase, IBusinessLogicObject
     {
         /// <summary>
-        /// Holds the password adapter despite its field name; it is the only adapter this forwarder
-        /// serves.
+        /// The only adapter this forwarder serves.
         /// </summary>
-        private PasswordTextBoxPropertyAdapter m_ServerNameTextBoxPropertyAdap;
+        private PasswordTextBoxPropertyAdapter m_PasswordTextBoxPropertyAdap;
         private ICoreObject m_CoreObject = null;
 
         /// <summary>
         /// Nothing is checked for null; a null adapter makes the indexer throw.
         /// </summary>
-        public PasswordTextBoxForwarder(PasswordTextBoxPropertyAdapter serverNameTextBoxPropertyAdap, ICoreObject coreObject)
+        public PasswordTextBoxForwarder(PasswordTextBoxPropertyAdapter passwordTextBoxPropertyAdap, ICoreObject coreObject)
         {
-            m_ServerNameTextBoxPropertyAdap = serverNameTextBoxPropertyAdap;
+            m_PasswordTextBoxPropertyAdap = passwordTextBoxPropertyAdap;
             m_CoreObject = coreObject;
         }
 
@@ -38,9 +37,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // any other name yields null.
             get
             {                
-                if (name == m_ServerNameTextBoxPropertyAdap.PropertyName)
+                if (name == m_PasswordTextBoxPropertyAdap.PropertyName)
                 {
-                    return m_ServerNameTextBoxPropertyAdap;
+                    return m_PasswordTextBoxPropertyAdap;
                 }
                 else
                 {

@@ -14,18 +14,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// The only adapter this forwarder serves.
         /// </summary>
-        private SecurityPolicyComboBoxDataPropertyAdapter m_ProviderArchiveDataAdap;
+        private SecurityPolicyComboBoxDataPropertyAdapter m_SecurityPolicyAdap;
         private ICoreObject m_CoreObject = null;
 
         /// <summary>
         /// Both arguments are stored only when both are non-null; otherwise both stay null and the
         /// indexer throws.
         /// </summary>
-        public SecurityPolicyComboBoxDataForwarder(SecurityPolicyComboBoxDataPropertyAdapter providerArchiveDataAdap, ICoreObject coreObject)
+        public SecurityPolicyComboBoxDataForwarder(SecurityPolicyComboBoxDataPropertyAdapter securityPolicyAdap, ICoreObject coreObject)
         {
-            if (providerArchiveDataAdap != null && coreObject != null)
+            if (securityPolicyAdap != null && coreObject != null)
             {
-                m_ProviderArchiveDataAdap = providerArchiveDataAdap;
+                m_SecurityPolicyAdap = securityPolicyAdap;
                 m_CoreObject = coreObject;
             }
         }
@@ -40,9 +40,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // Only the exact SecurityPolicy property name matches; every other name yields null.
             get
             {
-                if (name == m_ProviderArchiveDataAdap.PropertyName)
+                if (name == m_SecurityPolicyAdap.PropertyName)
                 {
-                    return m_ProviderArchiveDataAdap;
+                    return m_SecurityPolicyAdap;
                 }
                 else
                 {

@@ -13,7 +13,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// Built once and reused, so each open of the list queries the server's endpoints again.
         /// </summary>
-        private SecurityPolicyComboBoxDataTypeConverter m_ProviderArchiveDataConverter;
+        private SecurityPolicyComboBoxDataTypeConverter m_SecurityPolicyConverter;
         private ICoreObject m_CoreObject;
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 m_CoreObject = coreObject;
             }
 
-            m_ProviderArchiveDataConverter = new SecurityPolicyComboBoxDataTypeConverter(m_CoreObject);
+            m_SecurityPolicyConverter = new SecurityPolicyComboBoxDataTypeConverter(m_CoreObject);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         {
             get
             {
-                return m_ProviderArchiveDataConverter;
+                return m_SecurityPolicyConverter;
             }
         }
 

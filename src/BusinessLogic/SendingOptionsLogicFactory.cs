@@ -24,12 +24,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // registered under the cookie, and the same instance is returned.
             SendingOptionsPropertyAdapter sendingOptionsPropertyAdapter = new SendingOptionsPropertyAdapter(coreObject);
             ExtenderBase sendingOptionsExtenderBase = new ExtenderBase(sendingOptionsPropertyAdapter);
-            BaseDataLogic<IPropertyContainerExtender> dataLogicLocal = new BaseDataLogic<IPropertyContainerExtender>(sendingOptionsExtenderBase, coreObject);
+            BaseDataLogic<IPropertyContainerExtender> dataLogic = new BaseDataLogic<IPropertyContainerExtender>(sendingOptionsExtenderBase, coreObject);
             // The direct cast assumes the core object also implements the connector interface;
             // otherwise it throws.
-            IBusinessLogicConnector bc = (IBusinessLogicConnector)coreObject;
-            bc.SetBusinessLogic(serviceCookie, dataLogicLocal);
-            return dataLogicLocal;
+            IBusinessLogicConnector connector = (IBusinessLogicConnector)coreObject;
+            connector.SetBusinessLogic(serviceCookie, dataLogic);
+            return dataLogic;
         }
     }
 }

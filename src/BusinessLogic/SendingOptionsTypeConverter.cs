@@ -42,8 +42,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         // The TypeConverter method that will be consumed in order to populate our dropdown list
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection coolection = new StandardValuesCollection(m_Items);
-            return coolection;
+            return new StandardValuesCollection(m_Items);
         }
 
         public override bool IsValid(ITypeDescriptorContext context, object value)

@@ -26,12 +26,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // list.
             TimeUnitPropertyAdapter timeUnitPropertyAdapter = new TimeUnitPropertyAdapter();
             ForwarderBase timeUnitForwarderBase = new ForwarderBase(timeUnitPropertyAdapter);
-            BaseDataLogic<IPropertyContainerForwarder> dataLogicLocal = new BaseDataLogic<IPropertyContainerForwarder>(timeUnitForwarderBase, coreObject);
+            BaseDataLogic<IPropertyContainerForwarder> dataLogic = new BaseDataLogic<IPropertyContainerForwarder>(timeUnitForwarderBase, coreObject);
             // Registers the data logic under the cookie and returns the same instance, so lookups
             // by the cookie find it. The cast throws if the core object is not a connector.
-            IBusinessLogicConnector bc = (IBusinessLogicConnector)coreObject;
-            bc.SetBusinessLogic(serviceCookie, dataLogicLocal);
-            return dataLogicLocal;
+            IBusinessLogicConnector connector = (IBusinessLogicConnector)coreObject;
+            connector.SetBusinessLogic(serviceCookie, dataLogic);
+            return dataLogic;
         }
     }
 }

@@ -18,9 +18,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
 
         private ICoreObject m_CoreObject;
         private IPropertyContainer m_PropCont;
-        public TriggerConfirmationValueTextBoxPropertyAdapter( IPropertyAdapter propertyAdap,ICoreObject corObj):base(propertyAdap)
+        public TriggerConfirmationValueTextBoxPropertyAdapter( IPropertyAdapter propertyAdap,ICoreObject coreObject):base(propertyAdap)
         {
-            m_CoreObject = corObj;
+            m_CoreObject = coreObject;
             // With a null core object the container stays null, so Enable always returns false.
             if (m_CoreObject != null)
             {

@@ -18,7 +18,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// Flags used when following the provider link from the parent object.
         /// </summary>
-        private const GetLinkedObjectsFlags ProviderLinkFlags = (GetLinkedObjectsFlags)11;
+        private const GetLinkedObjectsFlags ProviderLinkFlags = GetLinkedObjectsFlags.NarrowTypeResolve | GetLinkedObjectsFlags.ComponentResolve | GetLinkedObjectsFlags.UseCheckedInVersion;
 
         private OpcUAItemBrowser m_HostedControl = null;
         private ICoreObject m_CoreObject = null;
@@ -26,7 +26,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         private IPropertyAdapter m_OpcUaOpcServerConfigAdapter = null;
         private IWorkingContext m_WorkingContext = null;
         private string m_DataType = string.Empty;
-        private string m_StdString = string.Empty;
+        private string m_SelectedServerUrl = string.Empty;
         private string m_BrowsedItem = string.Empty;
         private string m_AccessRights = string.Empty;
         private string m_ItemName = string.Empty;
@@ -54,14 +54,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                     m_ParentCoreObject = m_ParentCoreObject.GetLinkedObject("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Provider", ProviderLinkFlags);
 
                     IServiceProvider serviceProvider = m_ParentCoreObject as IServiceProvider;
-                    IPropertyContainer propercontainer = serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-                    if (null != propercontainer)
+                    IPropertyContainer propertyContainer = serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                    if (null != propertyContainer)
                     {
-                        m_OpcUaOpcServerConfigAdapter = propercontainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.OPCSelectedServer"];
+                        m_OpcUaOpcServerConfigAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.OPCSelectedServer"];
                         if (null != m_OpcUaOpcServerConfigAdapter)
-                        { m_StdString = m_OpcUaOpcServerConfigAdapter.PropertyValue.ToString(); }
+                        { m_SelectedServerUrl = m_OpcUaOpcServerConfigAdapter.PropertyValue.ToString(); }
 
-                        m_HostedControl = new OpcUAItemBrowser(m_StdString, m_CoreObject, m_WorkingContext);
+                        m_HostedControl = new OpcUAItemBrowser(m_SelectedServerUrl, m_CoreObject, m_WorkingContext);
                         // The browser reports its selection through this callback, which fills the
                         // fields read by Value.
                         m_HostedControl.OpcRegisterCallBack(OpcItemSelectedCallbackFunc);
@@ -102,25 +102,22 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             get
             {
                 string value = string.Empty;
-                string itemPath = string.Empty;
-                string dataType = string.Empty;
                 // Nothing is written if no item was browsed; the empty string is returned.
                 if (m_BrowsedItem.Length != 0)
                 {
                     IServiceProvider serviceProvider    = m_CoreObject as IServiceProvider;
-                    IPropertyContainer propercontainer  = serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-                    if (null != propercontainer)
+                    IPropertyContainer propertyContainer  = serviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                    if (null != propertyContainer)
                     {
-                        IPropertyAdapter iattrType = propercontainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUASettingsData.TriggerType"];
-                        IPropertyAdapter iattrItemId = propercontainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerItem"];
-                        IPropertyAdapter iattrName = propercontainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerName"];
+                        IPropertyAdapter iattrType = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUASettingsData.TriggerType"];
+                        IPropertyAdapter iattrItemId = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerItem"];
+                        IPropertyAdapter iattrName = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerName"];
 
                         // Items whose access rights are empty or exactly "Current Read" are not
                         // taken; the else branch then clears the type and item id.
                         if (null != m_BrowsedItem && !string.IsNullOrEmpty(m_AccessRights) && !m_AccessRights.Equals("Current Read"))
                         {
                             value = m_ItemName;
-                            itemPath = m_BrowsedItem;
 
                             // Only the type adapter is checked; the item id and name adapters are
                             // assumed present alongside it.
@@ -133,8 +130,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                         }
                         else if (null != iattrType)
                         {
-                            iattrType.PropertyValue = dataType;
-                            iattrItemId.PropertyValue = itemPath;
+                            iattrType.PropertyValue = string.Empty;
+                            iattrItemId.PropertyValue = string.Empty;
                         }
                     }
                 }
@@ -158,11 +155,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// Stores the selection for Value; the array flag is not kept.
         /// </summary>
-        public void OpcItemSelectedCallbackFunc(string tagName, string itemId, string accessRights, string idataType, bool array)
+        public void OpcItemSelectedCallbackFunc(string tagName, string itemId, string accessRights, string dataType, bool array)
         {
             m_AccessRights = accessRights;
             m_BrowsedItem = itemId;
-            m_DataType = idataType;
+            m_DataType = dataType;
             m_ItemName = tagName;
         }
     }

@@ -28,16 +28,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// <summary>
         /// 模块的“发送选项”属性
         /// </summary>
-        private IPropertyAdapter m_OpcdaSendingOptionAdap;
+        private IPropertyAdapter m_OpcUaSendingOptionAdap;
 
         /// <summary>
         /// Wraps the trigger value adapter. It is enabled only while the data transfer option is
         /// SendAfter.
         /// </summary>
-        public TriggerValueTextBoxPropertyAdapter(IPropertyAdapter propertyAdap, ICoreObject corObj)
+        public TriggerValueTextBoxPropertyAdapter(IPropertyAdapter propertyAdap, ICoreObject coreObject)
             : base(propertyAdap)
         {
-            m_CoreObject = corObj;
+            m_CoreObject = coreObject;
             if (m_CoreObject != null)
             {
                 //获取当前对象的属性容器
@@ -53,7 +53,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 if (m_PropCont != null)
                 {
                     //模块的“数据传输选项”属性管理器
-                    m_OpcdaSendingOptionAdap = m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUASettingsData.DataTransferOptions"];
+                    m_OpcUaSendingOptionAdap = m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUASettingsData.DataTransferOptions"];
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 // The sending option is listened to once, while this adapter has handlers.
                 if (m_PropertyChanged == null)
                 {
-                    m_OpcdaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                    m_OpcUaSendingOptionAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
                 }
                 // A handler that is already subscribed is not added twice, so it fires only once
                 // per change.
@@ -127,7 +127,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                     m_PropertyChanged -= value;
                     if (m_PropertyChanged == null)
                     {
-                        m_OpcdaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
+                        m_OpcUaSendingOptionAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SendingOptionChanged);
                     }
                 }
             }

@@ -25,17 +25,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // A null core object returns null, and nothing is registered.
             if (null != coreObject)
             {
-                IPropertyContainer pc = CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
+                IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
 
                 IPropertyAdapter timeUnitAdapter = null;
                 IPropertyAdapter updateTimeAdapter = null;
 
                 // Without a property container both adapters are passed on as null. The text box
                 // adapter receives them as they are.
-                if (null != pc)
+                if (null != propertyContainer)
                 {
-                    timeUnitAdapter = pc["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITimeUnit.TimeUnit"];
-                    updateTimeAdapter = pc["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"];
+                    timeUnitAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITimeUnit.TimeUnit"];
+                    updateTimeAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"];
                 }
 
                 // The argument order is time unit first, then update time.
@@ -43,12 +43,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
                 ExtenderBase extender = new ExtenderBase(writeAdapter);
                 BaseDataLogic<IPropertyContainerExtender> dataLogic = new BaseDataLogic<IPropertyContainerExtender>(extender, coreObject);
 
-                IBusinessLogicConnector bc = (IBusinessLogicConnector)coreObject;
+                IBusinessLogicConnector connector = (IBusinessLogicConnector)coreObject;
                 // A null connector skips registration, but the data logic is still returned to the
                 // caller.
-                if (null != bc)
+                if (null != connector)
                 {
-                    bc.SetBusinessLogic(serviceCookie, dataLogic);
+                    connector.SetBusinessLogic(serviceCookie, dataLogic);
                 }
 
                 return dataLogic;

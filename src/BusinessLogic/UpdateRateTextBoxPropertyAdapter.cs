@@ -124,7 +124,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             catch (IdbcsException)
             {
                 errorInfo.ErrorState = ErrorState.InvalidValue;
-                errorInfo.ErrorDescription = Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_Message_ErrorResX; ;
+                errorInfo.ErrorDescription = Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_Message_ErrorResX;
                 return false;
             }
             // The helper reports a bad value through errorInfo rather than by throwing, so the

@@ -11,17 +11,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
     internal class UserNameTextBoxForwarder : ForwarderBase, IBusinessLogicObject
     {
         /// <summary>
-        /// Holds the user name adapter despite its field name; it is the only adapter served.
+        /// The only adapter this forwarder serves.
         /// </summary>
-        private UserNameTextBoxPropertyAdapter m_ServerNameTextBoxPropertyAdap;
+        private UserNameTextBoxPropertyAdapter m_UserNameTextBoxPropertyAdap;
         private ICoreObject m_CoreObject = null;
 
         /// <summary>
         /// Nothing is checked for null; a null adapter makes the indexer throw.
         /// </summary>
-        public UserNameTextBoxForwarder(UserNameTextBoxPropertyAdapter serverNameTextBoxPropertyAdap, ICoreObject coreObject)
+        public UserNameTextBoxForwarder(UserNameTextBoxPropertyAdapter userNameTextBoxPropertyAdap, ICoreObject coreObject)
         {
-            m_ServerNameTextBoxPropertyAdap = serverNameTextBoxPropertyAdap;
+            m_UserNameTextBoxPropertyAdap = userNameTextBoxPropertyAdap;
             m_CoreObject = coreObject;
         }
 
@@ -35,9 +35,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
             // Only the exact user name property name matches; every other name yields null.
             get
             {                
-                if (name == m_ServerNameTextBoxPropertyAdap.PropertyName)
+                if (name == m_UserNameTextBoxPropertyAdap.PropertyName)
                 {
-                    return m_ServerNameTextBoxPropertyAdap;
+                    return m_UserNameTextBoxPropertyAdap;
                 }
                 else
                 {
