@@ -10,7 +10,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.CommandTargets
     /// </summary>
     public class ConsumerConfigCommandTarget : CommandTargetBase
     {
-        const string m_ConsumerConfigView = "OPC UA Consumer Configuration View";
+        const string ConsumerConfigView = "OPC UA Consumer Configuration View";
 
         /// <summary>
         /// Executes the commands passed to it. Supports command to load views.
@@ -33,7 +33,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.CommandTargets
             {
                 case ApplicationCommands.EditObject:
                     // The view name constant must match the name the view is registered under.
-                    LoadConfigurationView(command, ref result, Resources.OPCUA_ConsumerConfigurationViewAssemblyName, m_ConsumerConfigView, true);
+                    LoadConfigurationView(command, ref result, Resources.OPCUA_ConsumerConfigurationViewAssemblyName, ConsumerConfigView, true);
                     break;
             }
             return result;

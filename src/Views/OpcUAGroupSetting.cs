@@ -85,24 +85,24 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
 
                     // These adapters index m_PropCont, which holds the same service lookup as
                     // propCont, so they are built only when a container was found.
-                    TextBoxFacade inputControlFacade = new TextBoxFacade(ItemIDTextBox);
+                    TextBoxFacade triggerItemIdFacade = new TextBoxFacade(ItemIDTextBox);
                     TriggerItemIdTextBoxPropertyAdapter triggerItemIdTextBoxPropertyAdapter =
                         new TriggerItemIdTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerName"],
                                                                 m_CoreObject, m_WorkingContext);
-                    inputControlFacade.Adapter = triggerItemIdTextBoxPropertyAdapter;
+                    triggerItemIdFacade.Adapter = triggerItemIdTextBoxPropertyAdapter;
 
-                    TextBoxFacade triggerIdFacade = new TextBoxFacade(TriggerValueTextBox);
+                    TextBoxFacade triggerValueFacade = new TextBoxFacade(TriggerValueTextBox);
                     TriggerValueTextBoxPropertyAdapter triggerValueTextBoxPropertyAdapter =
                         new TriggerValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerValue.TriggerValue"],
                                                                 m_CoreObject);
-                    triggerIdFacade.Adapter = triggerValueTextBoxPropertyAdapter;
+                    triggerValueFacade.Adapter = triggerValueTextBoxPropertyAdapter;
 
 
-                    TextBoxFacade triggerConFacade = new TextBoxFacade(TriggerConfirmationValueTextBox);
+                    TextBoxFacade triggerConfirmationFacade = new TextBoxFacade(TriggerConfirmationValueTextBox);
                     TriggerConfirmationValueTextBoxPropertyAdapter triggerConfirmationValueTextBoxPropertyAdapter =
                         new TriggerConfirmationValueTextBoxPropertyAdapter(this.m_PropCont["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerItemAndConfirmation.TriggerConfirmation"],
                                                                            m_CoreObject);
-                    triggerConFacade.Adapter = triggerConfirmationValueTextBoxPropertyAdapter;
+                    triggerConfirmationFacade.Adapter = triggerConfirmationValueTextBoxPropertyAdapter;
                 }
 
                 // Initialize UI

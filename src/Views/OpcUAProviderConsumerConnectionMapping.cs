@@ -172,7 +172,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                 if (m_PropertyContainer != null)
                 {
                     // The Tag strings must equal the property names in the container, because
-                    // CreateFacades at line 175 uses them to bind these controls. For that reason
+                    // CreateFacades uses them to bind these controls. For that reason
                     // they are set before the view adapter is created.
                     ColumnNameTextBox.Tag =
                         "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IColumnName.ColumnName";
@@ -204,10 +204,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                     m_ParentCoreObject = m_ParentCoreObject.GetLinkedObject(
                         "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Provider",
                         GetLinkedObjectsFlags.NarrowTypeResolve | GetLinkedObjectsFlags.ComponentResolve | GetLinkedObjectsFlags.UseCheckedInVersion);
-                    var myParentserviceProvider = m_ParentCoreObject as IServiceProvider;
+                    var parentServiceProvider = m_ParentCoreObject as IServiceProvider;
                     IPropertyContainer parentPropertyContainer =
-                        myParentserviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-                    // This must run before the server name is read at line 220, because it assigns
+                        parentServiceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                    // This must run before the server name is read below, because it assigns
                     // m_OpcUaOpcServerConfigAdapter. It also subscribes to all six server-setting
                     // adapters.
                     OpcUAConfigurationControlEventHandle(parentPropertyContainer);
@@ -215,28 +215,28 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                     m_ArrayCheckBoxFacade = new CheckBoxFacade(ArrayTypeCheckBox);
                     // The Array check box is bound through its own facade and adapter on the
                     // ArrayType property instead of through a Tag.
-                    var m_ArrayCheckBoxAdapter =
+                    var arrayCheckBoxAdapter =
                         new ArrayTypeCheckBoxAdapter(
                             m_PropertyContainer[
                                 "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType"]);
-                    m_ArrayCheckBoxFacade.Adapter = m_ArrayCheckBoxAdapter;
+                    m_ArrayCheckBoxFacade.Adapter = arrayCheckBoxAdapter;
                 }
                 else
                 {
                     m_ParentCoreObject = m_ParentCoreObject.GetLinkedObject(
                         "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Consumer",
                         GetLinkedObjectsFlags.NarrowTypeResolve | GetLinkedObjectsFlags.ComponentResolve | GetLinkedObjectsFlags.UseCheckedInVersion);
-                    var myParentserviceProvider = m_ParentCoreObject as IServiceProvider;
+                    var parentServiceProvider = m_ParentCoreObject as IServiceProvider;
                     IPropertyContainer parentPropertyContainer =
-                        myParentserviceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
+                        parentServiceProvider.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
                     OpcUAConfigurationControlEventHandle(parentPropertyContainer);
                     m_IsProvider = false;
                     m_ArrayCheckBoxFacade = new CheckBoxFacade(ArrayTypeCheckBox);
-                    var m_ArrayCheckBoxAdapter =
+                    var arrayCheckBoxAdapter =
                         new ArrayTypeCheckBoxAdapter(
                             m_PropertyContainer[
                                 "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType"]);
-                    m_ArrayCheckBoxFacade.Adapter = m_ArrayCheckBoxAdapter;
+                    m_ArrayCheckBoxFacade.Adapter = arrayCheckBoxAdapter;
                 }
                 // The adapter stays null when no property container was available. In that case
                 // the server name keeps its empty default.
@@ -337,14 +337,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                     // the policy resolves and the message mode is not Invalid.
                     m_Endpoints = m_OpcUaHelper.GetEndpoints(m_OpcServerName);
                     var selectedSecurityPolicy = OpcUaDataAccessClientAPI.GetSecurityPolicy(m_OpcSecurityPolicy);
-                    var selectedMesasgeSecurity = OpcUaDataAccessClientAPI.GetSecurityMode(m_OpcMessageMode);
+                    var selectedMessageSecurityMode = OpcUaDataAccessClientAPI.GetSecurityMode(m_OpcMessageMode);
 
                     if (!ReferenceEquals(m_Endpoints, null) && !ReferenceEquals(selectedSecurityPolicy, null) &&
-                        (selectedMesasgeSecurity != MessageSecurityMode.Invalid))
+                        (selectedMessageSecurityMode != MessageSecurityMode.Invalid))
                     {
                         // When no lookup happens, m_UserSelectedEndpoint keeps the value from the
                         // previous change.
-                        m_UserSelectedEndpoint = m_OpcUaHelper.GetMatchingEndpoint(m_Endpoints, selectedSecurityPolicy, selectedMesasgeSecurity);
+                        m_UserSelectedEndpoint = m_OpcUaHelper.GetMatchingEndpoint(m_Endpoints, selectedSecurityPolicy, selectedMessageSecurityMode);
                     }
                 }
                 // The browser is reloaded with the full set of connection settings only when an
@@ -362,11 +362,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
         /// <param name="tagName">TagName represents OPC Tagname.</param>
         /// <param name="tagId">TagId represents OPC TagID.</param>
         /// <param name="accessRights">Access rights on the selected node.</param>
-        /// <param name="idataType">Datatype represents the OPC Tag datatype.</param>
+        /// <param name="dataType">Datatype represents the OPC Tag datatype.</param>
         /// <param name="array">The array represents if the selected node is an array. </param>
-        public void OpcItemSelectedCallbackFunc(string tagName, string tagId, string accessRights, string idataType, bool array)
+        public void OpcItemSelectedCallbackFunc(string tagName, string tagId, string accessRights, string dataType, bool array)
         {
-            var VBDataType = string.Empty;
             // A null access-rights value throws before any mapping is changed.
             if (accessRights == null)
             {
@@ -406,30 +405,27 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
 
             // The data type and array flag are taken only together with the tag: a provider skips
             // them for "Current Write", a consumer for "Current Read".
-            if (!string.IsNullOrEmpty(idataType) && idataType.Length != 0)
+            if (!string.IsNullOrEmpty(dataType))
             {
-                VBDataType = idataType;
-
                 if (m_IsProvider)
                 {
                     if (!accessRights.Equals("Current Write"))
                     {
-                        ConsumerConnectionSelectedItem(idataType, array);
+                        SetDataTypeAndArray(dataType, array);
                     }
                 }
                 else
                 {
                     if (!accessRights.Equals("Current Read")) //Consumer with Accessright = Current Write
                     {
-                        ConsumerConnectionSelectedItem(idataType, array);  
+                        SetDataTypeAndArray(dataType, array);  
                     }
                 }
             }
             else
             {
-                // VBDataType is still empty on this path, so this clears the data type and resets
-                // the array flag.
-                m_OpcUaDataTypeMappingConfigAdapter.PropertyValue = VBDataType;
+                // Without a data type, the data type is cleared and the array flag reset.
+                m_OpcUaDataTypeMappingConfigAdapter.PropertyValue = string.Empty;
                 m_PropertyContainer[
                            "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType"].PropertyValue = false;
             }
@@ -460,11 +456,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
             }
         }
         /// <summary>
-        /// Consumer Selected Item.
+        /// Sets the mapped data type and array flag of the selected tag.
         /// </summary>
         /// <param name="dataType"></param>
         /// <param name="array"></param>
-        private void ConsumerConnectionSelectedItem(string dataType, bool array)
+        private void SetDataTypeAndArray(string dataType, bool array)
         {
             // The array flag is set before the data type, so both change together for each
             // selection.

@@ -14,7 +14,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                 // instance is returned on every later request.
                 if (ViewUserControl == null)
                 {
-                    ViewUserControl = new OPCUAProviderConsumerConfiguration(this.BaseCoreObject) as UserControl;
+                    ViewUserControl = new OPCUAProviderConsumerConfiguration(this.BaseCoreObject);
                 }
                 return ViewUserControl;
             }

@@ -21,9 +21,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
         // BaseCoreObject do not rebuild the control.
         if (this.ViewUserControl == null)
         {
-          // The cast to the automation UserControl type is needed because ViewUserControl holds
-          // that type, while the Control property exposes it as a plain Windows Forms Control.
-          this.ViewUserControl = (Siemens.Automation.UI.Controls.UserControl)(new OpcUAGroupSetting(this.WorkingContext, this.BaseCoreObject));
+          this.ViewUserControl = new OpcUAGroupSetting(this.WorkingContext, this.BaseCoreObject);
         }
 
         // The same instance is returned on every call, so handlers attached by one caller stay
