@@ -22,9 +22,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
         /// </summary>
         private const int m_ArrayDataTypeValue = 0x2000;
         /// <summary>
-        /// "1"
+        /// The authentication value, as text, of user name and password.
         /// </summary>
-        private const string One = "1";
+        private const string UsernamePasswordAuthentication = "1";
         /// <summary>
         /// "1000"
         /// </summary>
@@ -62,15 +62,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 // Reading a property then throws a NullReferenceException, which the catch wraps
                 // in an IdbcsException.
                 string host = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).OPCSelectedServer , CultureInfo.CreateSpecificCulture("en-US"));
-                string securityMode = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).SecurityPolicy, CultureInfo.CreateSpecificCulture("en-US"));
+                string securityPolicyName = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).SecurityPolicy, CultureInfo.CreateSpecificCulture("en-US"));
                 string messageMode = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).MessageSecurityMode, CultureInfo.CreateSpecificCulture("en-US"));
 
-                if (!string.IsNullOrEmpty(securityMode))
+                if (!string.IsNullOrEmpty(securityPolicyName))
                 {
                     // Enum.Parse is case-sensitive and throws on a name SECURITY_POLICY does not
                     // define. The catch below turns that into an IdbcsException that carries the
                     // full exception text.
-                    securityPolicy = (SECURITY_POLICY)Enum.Parse(typeof(SECURITY_POLICY), securityMode);
+                    securityPolicy = (SECURITY_POLICY)Enum.Parse(typeof(SECURITY_POLICY), securityPolicyName);
                 }
 
                 if (!string.IsNullOrEmpty(messageMode))
@@ -84,7 +84,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 // Authentication is cast to int and formatted with the en-US culture before this
                 // comparison. Only the value 1 adds the user name and password fields. Every other
                 // value writes four comma-separated fields and no credentials.
-                if (One == authentication)
+                if (UsernamePasswordAuthentication == authentication)
                 {
                     string userName = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).UserName, CultureInfo.CreateSpecificCulture("en-US"));
                     string password = Convert.ToString((providerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).Password, CultureInfo.CreateSpecificCulture("en-US"));
@@ -94,18 +94,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                     if (messageSecurityMode != MESSAGE_SECURITY_MODE.Invalid && securityPolicy != SECURITY_POLICY.Invalid)
                     {
                         // The endpoint string joins the fields with commas, then fixed values with
-                        // "; ". GetHashCode on an enum returns its underlying integer, so the mode
-                        // and policy are written as numbers, not names. Example:
+                        // "; ". The mode and policy are written as numbers, not names. Example:
                         // host,3,2,1,user,pw; <UA2>; 10000; 30000; 10000; 0. This form includes
                         // credentials because authentication is "1".
-                        hostProvider = host + "," + messageSecurityMode.GetHashCode() + "," + securityPolicy.GetHashCode() + "," + authentication + "," + userName + "," + password + "; " + "<UA2>" + "; " + "10000" + "; " + "30000" + "; " + "10000" + "; " + "0";
+                        hostProvider = host + "," + (int)messageSecurityMode + "," + (int)securityPolicy + "," + authentication + "," + userName + "," + password + ";" + OPCUAXMLConstants.UA2 + OPCUAXMLConstants.OpcUaServerTimeOut;
                     }
                 }
                 else
                 {
                     if (messageSecurityMode != MESSAGE_SECURITY_MODE.Invalid && securityPolicy != SECURITY_POLICY.Invalid)
                     {
-                        hostProvider = host + "," + messageSecurityMode.GetHashCode() + "," + securityPolicy.GetHashCode() + "," + authentication + "; " + "<UA2>" + "; " + "10000" + "; " + "30000" + "; " + "10000" + "; " + "0";
+                        hostProvider = host + "," + (int)messageSecurityMode + "," + (int)securityPolicy + "," + authentication + ";" + OPCUAXMLConstants.UA2 + OPCUAXMLConstants.OpcUaServerTimeOut;
                     }
                 }
                 // Only the encrypted endpoint string is placed in the XML, so the user name and
@@ -117,15 +116,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 // CallTimeout, BrowseTimeout and ConnectTimeout all take the same 1000 value from
                 // DefaultUpdateTime. Changing that constant changes these three elements as well
                 // as the default group update time.
-                callTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                callTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 providerConnection.AppendChild(callTimeoutXmlElem);
 
                 XmlElement browseTimeoutXmlElem = xmlDocument.CreateElement("BrowseTimeout");
-                browseTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                browseTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 providerConnection.AppendChild(browseTimeoutXmlElem);
 
                 XmlElement connectTimeoutXmlElem = xmlDocument.CreateElement("ConnectTimeout");
-                connectTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                connectTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 providerConnection.AppendChild(connectTimeoutXmlElem);
 
 
@@ -164,12 +163,6 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 XmlDocument xmlDocument = new XmlDocument();
                 XmlElement xmlElement = xmlDocument.CreateElement("GroupOPCUADASetting");
                 ServerConnectionManager serverConnection = ServerConnectionManager.SingletonInstance;
-                ITimeUnit iTimeUnitValue = settingsCoreObject.GetAttributeSet(typeof(ITimeUnit), false) as ITimeUnit;
-                string settingTimeUnit = string.Empty;
-                if (null != iTimeUnitValue)
-                {
-                    settingTimeUnit = iTimeUnitValue.TimeUnit;
-                }
                 IUpdateTime iUpdateValue = settingsCoreObject.GetAttributeSet(typeof(IUpdateTime), false) as IUpdateTime;
                 // The default of 1000 is used when the attribute set is missing or its UpdateTime
                 // is null or empty.
@@ -187,11 +180,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 XmlElement TriggerNameXmlElem = xmlDocument.CreateElement("TriggerName");
                 TriggerNameXmlElem.InnerText = Convert.ToString((settingsCoreObject.GetAttributeSet(typeof(ITriggerItemAndConfirmation), false) as ITriggerItemAndConfirmation).TriggerName, CultureInfo.CreateSpecificCulture("en-US"));
                 XmlElement TriggerTypeXmlElem = xmlDocument.CreateElement("TriggerType");
-                string stringTriggType = (settingsCoreObject.GetAttributeSet(typeof(IOPCUASettingsData), false) as IOPCUASettingsData).TriggerType;
+                string triggerType = (settingsCoreObject.GetAttributeSet(typeof(IOPCUASettingsData), false) as IOPCUASettingsData).TriggerType;
                 // The trigger type name goes through DataTypeInteger, the same mapping used for
                 // item data types, so the number written here uses the same codes as the DataType
                 // element.
-                TriggerTypeXmlElem.InnerText = Convert.ToString(serverConnection.DataTypeInteger(stringTriggType), CultureInfo.CreateSpecificCulture("en-US"));
+                TriggerTypeXmlElem.InnerText = Convert.ToString(serverConnection.DataTypeInteger(triggerType), CultureInfo.CreateSpecificCulture("en-US"));
                 XmlElement TriggerValueXmlElem = xmlDocument.CreateElement("TriggerValue");
                 TriggerValueXmlElem.InnerText = Convert.ToString((settingsCoreObject.GetAttributeSet(typeof(ITriggerValue), false) as ITriggerValue).TriggerValue, CultureInfo.CreateSpecificCulture("en-US"));
                 XmlElement TriggerConfirmationXmlElem = xmlDocument.CreateElement("TriggerConfirmation");
@@ -245,14 +238,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 XmlElement consumerConnection = xmlDocument.CreateElement("ConfigConsumerUADA");
 
                 string host = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).OPCSelectedServer, CultureInfo.CreateSpecificCulture("en-US"));
-                string securityMode = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).SecurityPolicy, CultureInfo.CreateSpecificCulture("en-US"));
+                string securityPolicyName = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).SecurityPolicy, CultureInfo.CreateSpecificCulture("en-US"));
                 string messageMode = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).MessageSecurityMode, CultureInfo.CreateSpecificCulture("en-US"));
 
-                if (!string.IsNullOrEmpty(securityMode))
+                if (!string.IsNullOrEmpty(securityPolicyName))
                 {
                     // Enum.Parse throws on an unknown or wrongly cased name. The catch below
                     // converts that into an IdbcsException.
-                    securityPolicy = (SECURITY_POLICY)Enum.Parse(typeof(SECURITY_POLICY), securityMode);
+                    securityPolicy = (SECURITY_POLICY)Enum.Parse(typeof(SECURITY_POLICY), securityPolicyName);
                 }
 
                 if (!string.IsNullOrEmpty(messageMode))
@@ -263,7 +256,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 string authentication = Convert.ToString((int)((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).Authentication), CultureInfo.CreateSpecificCulture("en-US"));
                 XmlElement hostConsumerXmlElem = xmlDocument.CreateElement("OPCUADAServer");
                 string hostConsumer = string.Empty;
-                if (One == authentication)
+                if (UsernamePasswordAuthentication == authentication)
                 {
                     string userName = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).UserName, CultureInfo.CreateSpecificCulture("en-US"));
                     string password = Convert.ToString((consumerCoreObject.GetAttributeSet(typeof(IOPCUAServerData), false) as IOPCUAServerData).Password, CultureInfo.CreateSpecificCulture("en-US"));
@@ -272,14 +265,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                         // This string has the same layout as the provider endpoint string, with
                         // credentials included only when authentication is "1". It stays empty
                         // when either the mode or the policy is Invalid.
-                        hostConsumer = host + "," + messageSecurityMode.GetHashCode() + "," + securityPolicy.GetHashCode() + "," + authentication + "," + userName + "," + password + "; " + "<UA2>" + "; " + "10000" + "; " + "30000" + "; " + "10000" + "; " + "0";
+                        hostConsumer = host + "," + (int)messageSecurityMode + "," + (int)securityPolicy + "," + authentication + "," + userName + "," + password + ";" + OPCUAXMLConstants.UA2 + OPCUAXMLConstants.OpcUaServerTimeOut;
                     }
                 }
                 else
                 {
                     if (messageSecurityMode != MESSAGE_SECURITY_MODE.Invalid && securityPolicy != SECURITY_POLICY.Invalid)
                     {
-                        hostConsumer = host + "," + messageSecurityMode.GetHashCode() + "," + securityPolicy.GetHashCode() + "," + authentication + "; " + "<UA2>" + "; " + "10000" + "; " + "30000" + "; " + "10000" + "; " + "0";
+                        hostConsumer = host + "," + (int)messageSecurityMode + "," + (int)securityPolicy + "," + authentication + ";" + OPCUAXMLConstants.UA2 + OPCUAXMLConstants.OpcUaServerTimeOut;
                     }
                 }
                 // The consumer endpoint is encrypted the same way as the provider endpoint, and an
@@ -290,15 +283,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 XmlElement callTimeoutXmlElem = xmlDocument.CreateElement("CallTimeout");
                 // The consumer timeouts reuse the same 1000 value from DefaultUpdateTime as the
                 // provider timeouts.
-                callTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                callTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 consumerConnection.AppendChild(callTimeoutXmlElem);
 
                 XmlElement browseTimeoutXmlElem = xmlDocument.CreateElement("BrowseTimeout");
-                browseTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                browseTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 consumerConnection.AppendChild(browseTimeoutXmlElem);
 
                 XmlElement connectTimeoutXmlElem = xmlDocument.CreateElement("ConnectTimeout");
-                connectTimeoutXmlElem.InnerText = DefaultUpdateTime.ToString();
+                connectTimeoutXmlElem.InnerText = DefaultUpdateTime;
                 consumerConnection.AppendChild(connectTimeoutXmlElem);
 
                 xmlElement.AppendChild(consumerConnection);

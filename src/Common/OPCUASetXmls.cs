@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
             }
             try
             {
-                string OPCSeverDataString;
+                string serverDataString;
                 XmlDocument doc = new XmlDocument();
                 // The node is imported into a fresh document so GetElementsByTagName only searches
                 // this node's subtree.
@@ -64,44 +64,44 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 {
                     // The element text is stored encrypted. Once decrypted, it holds server, mode,
                     // policy, authentication, user name and password, separated by ',' or ';'.
-                    OPCSeverDataString = Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common.CommonHelper.SingletonInstance.DecryptString(doc.GetElementsByTagName("OPCUADAServer")[0].InnerText);
+                    serverDataString = Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common.CommonHelper.SingletonInstance.DecryptString(doc.GetElementsByTagName("OPCUADAServer")[0].InnerText);
                     // Splitting on both separators means a ',' or ';' inside the user name or
                     // password shifts every later field.
-                    List<string> OPCServerElement = (OPCSeverDataString.Split(',', ';')).ToList<string>();
+                    List<string> serverDataFields = (serverDataString.Split(',', ';')).ToList<string>();
                     // The first field is always present after Split, even when the decrypted
                     // string is empty.
-                    OPCUAServerDataObject.OPCSelectedServer = OPCServerElement[0];
-                    OPCUAServerDataObject.OPCServer = OPCServerElement[0];
+                    OPCUAServerDataObject.OPCSelectedServer = serverDataFields[0];
+                    OPCUAServerDataObject.OPCServer = serverDataFields[0];
                     // Field 2 is the security policy, stored as a number and saved as the enum
                     // name. A non-numeric value throws and surfaces as IdbcsException.
-                    if (OPCServerElement.Capacity > 2)
+                    if (serverDataFields.Count > 2)
                     {
-                        SECURITY_POLICY opcSecurityPolicy = (SECURITY_POLICY)System.Enum.ToObject(typeof(SECURITY_POLICY), Convert.ToInt16(OPCServerElement[2]));
+                        SECURITY_POLICY opcSecurityPolicy = (SECURITY_POLICY)System.Enum.ToObject(typeof(SECURITY_POLICY), Convert.ToInt16(serverDataFields[2]));
                         OPCUAServerDataObject.SecurityPolicy = opcSecurityPolicy.ToString();
                     }
                     // Field 1 is the message security mode, stored as a numeric enum value.
-                    if (OPCServerElement.Capacity > 1)
+                    if (serverDataFields.Count > 1)
                     {
-                        MESSAGE_SECURITY_MODE opcMessageSecurityMode = (MESSAGE_SECURITY_MODE)System.Enum.ToObject(typeof(MESSAGE_SECURITY_MODE), Convert.ToInt16(OPCServerElement[1]));
+                        MESSAGE_SECURITY_MODE opcMessageSecurityMode = (MESSAGE_SECURITY_MODE)System.Enum.ToObject(typeof(MESSAGE_SECURITY_MODE), Convert.ToInt16(serverDataFields[1]));
                         OPCUAServerDataObject.MessageSecurityMode = opcMessageSecurityMode.ToString();
                     }
                     // Field 3 is the authentication type. When it is absent, Authentication keeps
                     // whatever value the object already had.
-                    if (OPCServerElement.Capacity > 3)
+                    if (serverDataFields.Count > 3)
                     {
-                        OPCUAServerDataObject.Authentication = (OpcUaAuthentication)System.Enum.ToObject(typeof(OpcUaAuthentication), Convert.ToInt16(OPCServerElement[3]));
+                        OPCUAServerDataObject.Authentication = (OpcUaAuthentication)System.Enum.ToObject(typeof(OpcUaAuthentication), Convert.ToInt16(serverDataFields[3]));
                     }
                     // User name and password are only read when username/password authentication
                     // is selected, so stale credentials are not overwritten otherwise.
                     if (OPCUAServerDataObject.Authentication == OpcUaAuthentication.UsernamePassword)
                     {
-                        if (OPCServerElement.Capacity > 4)
+                        if (serverDataFields.Count > 4)
                         {
-                            OPCUAServerDataObject.UserName = OPCServerElement[4];
+                            OPCUAServerDataObject.UserName = serverDataFields[4];
                         }
-                        if (OPCServerElement.Capacity > 5)
+                        if (serverDataFields.Count > 5)
                         {
-                            OPCUAServerDataObject.Password = OPCServerElement[5];
+                            OPCUAServerDataObject.Password = serverDataFields[5];
                         }
                     }
                 }
@@ -122,7 +122,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
         public override bool SetProviderSettingsCoreObject(ICoreObject settingsCoreObject, IXPathNavigable settingsXmlNode)
         {
             // The singleton supplies the list that maps numeric data type codes to type entries.
-            ServerConnectionManager ServeConnectionObject = ServerConnectionManager.SingletonInstance;
+            ServerConnectionManager serverConnection = ServerConnectionManager.SingletonInstance;
             if (settingsCoreObject == null)
             {
                 throw new ArgumentNullException("settingsCoreObject");
@@ -166,7 +166,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
 
                     // The trigger type code is used directly as an index into DataTypeList, so it
                     // must be within that list's range.
-                    OPCUASettingsDataObject.TriggerType = ServeConnectionObject.DataTypeList()[triggerType];
+                    OPCUASettingsDataObject.TriggerType = serverConnection.DataTypeList()[triggerType];
                     OPCUASettingsDataObject.TriggerTransItem = Convert.ToString(doc.GetElementsByTagName("TransactionItem")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
 
                 }
@@ -197,7 +197,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
         {
             // Same decoding as SetConsumerConnectionCoreObject. Both must agree on the array
             // encoding of DataType.
-            ServerConnectionManager ServeConnectionObject = ServerConnectionManager.SingletonInstance;
+            ServerConnectionManager serverConnection = ServerConnectionManager.SingletonInstance;
             if (providerConnectionXmlNode == null)
             {
                 throw new ArgumentNullException("providerConnectionXmlNode");
@@ -239,7 +239,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 IDataType dataTypeObject = (providerConnectionCoreObject.GetAttributeSet(typeof(IDataType), false)) as IDataType;
                 // After array decoding, the code indexes DataTypeList. An out-of-range code throws
                 // and becomes IdbcsException.
-                dataTypeObject.DataType = ServeConnectionObject.DataTypeList()[datatype];
+                dataTypeObject.DataType = serverConnection.DataTypeList()[datatype];
                 return true;
             }
             catch
@@ -269,7 +269,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
             {
                 // Same decoding of the encrypted server string as SetProviderCoreObject. The field
                 // order must match in both methods.
-                string OPCSeverDataString;
+                string serverDataString;
 
                 XmlDocument doc = new XmlDocument();
                 consumerXmlNode = doc.ImportNode(consumerXmlNode as XmlNode, true);
@@ -282,35 +282,35 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 {
                     // Decrypts the server string holding server, mode, policy, authentication,
                     // user name and password.
-                    OPCSeverDataString = Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common.CommonHelper.SingletonInstance.DecryptString(doc.GetElementsByTagName("OPCUADAServer")[0].InnerText);
-                    List<string> OPCServerElement = (OPCSeverDataString.Split(',', ';')).ToList<string>();
-                    OPCUAServerDataObject.OPCSelectedServer = OPCServerElement[0];
-                    OPCUAServerDataObject.OPCServer = OPCServerElement[0];
-                    if (OPCServerElement.Capacity > 2)
+                    serverDataString = Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common.CommonHelper.SingletonInstance.DecryptString(doc.GetElementsByTagName("OPCUADAServer")[0].InnerText);
+                    List<string> serverDataFields = (serverDataString.Split(',', ';')).ToList<string>();
+                    OPCUAServerDataObject.OPCSelectedServer = serverDataFields[0];
+                    OPCUAServerDataObject.OPCServer = serverDataFields[0];
+                    if (serverDataFields.Count > 2)
                     {
-                        SECURITY_POLICY opcSecurityPolicy = (SECURITY_POLICY)System.Enum.ToObject(typeof(SECURITY_POLICY), Convert.ToInt16(OPCServerElement[2]));
+                        SECURITY_POLICY opcSecurityPolicy = (SECURITY_POLICY)System.Enum.ToObject(typeof(SECURITY_POLICY), Convert.ToInt16(serverDataFields[2]));
                         OPCUAServerDataObject.SecurityPolicy = opcSecurityPolicy.ToString();
                     }
-                    if (OPCServerElement.Capacity > 1)
+                    if (serverDataFields.Count > 1)
                     {
-                        MESSAGE_SECURITY_MODE opcMessageSecurityMode = (MESSAGE_SECURITY_MODE)System.Enum.ToObject(typeof(MESSAGE_SECURITY_MODE), Convert.ToInt16(OPCServerElement[1]));
+                        MESSAGE_SECURITY_MODE opcMessageSecurityMode = (MESSAGE_SECURITY_MODE)System.Enum.ToObject(typeof(MESSAGE_SECURITY_MODE), Convert.ToInt16(serverDataFields[1]));
                         OPCUAServerDataObject.MessageSecurityMode = opcMessageSecurityMode.ToString();
                     }
-                    if (OPCServerElement.Capacity > 3)
+                    if (serverDataFields.Count > 3)
                     {
-                        OPCUAServerDataObject.Authentication = (OpcUaAuthentication)System.Enum.ToObject(typeof(OpcUaAuthentication), Convert.ToInt16(OPCServerElement[3]));
+                        OPCUAServerDataObject.Authentication = (OpcUaAuthentication)System.Enum.ToObject(typeof(OpcUaAuthentication), Convert.ToInt16(serverDataFields[3]));
                     }
                     // Credentials are only taken from fields 4 and 5 when username/password
                     // authentication is set.
                     if (OPCUAServerDataObject.Authentication == OpcUaAuthentication.UsernamePassword)
                     {
-                        if (OPCServerElement.Capacity > 4)
+                        if (serverDataFields.Count > 4)
                         {
-                            OPCUAServerDataObject.UserName = OPCServerElement[4];
+                            OPCUAServerDataObject.UserName = serverDataFields[4];
                         }
-                        if (OPCServerElement.Capacity > 5)
+                        if (serverDataFields.Count > 5)
                         {
-                            OPCUAServerDataObject.Password = OPCServerElement[5];
+                            OPCUAServerDataObject.Password = serverDataFields[5];
                         }
                     }
                 }
@@ -352,7 +352,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
 
                 IArrayType arrayTypeObject = (consumerConnectionCoreObject.GetAttributeSet(typeof(IArrayType), false)) as IArrayType;
 
-                ServerConnectionManager ServeConnectionObject = ServerConnectionManager.SingletonInstance;
+                ServerConnectionManager serverConnection = ServerConnectionManager.SingletonInstance;
 
                 int datatype = Convert.ToInt32(doc.GetElementsByTagName("DataType")[0].InnerText, CultureInfo.CreateSpecificCulture("en-US"));
 
@@ -370,7 +370,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
                 }
 
                 IDataType dataTypeObject = (consumerConnectionCoreObject.GetAttributeSet(typeof(IDataType), false)) as IDataType;
-                dataTypeObject.DataType = ServeConnectionObject.DataTypeList()[datatype];
+                dataTypeObject.DataType = serverConnection.DataTypeList()[datatype];
                 return true;
             }
             catch
