@@ -26,7 +26,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         /// Filled only through the callback; it stays empty until the user picks a server.
         /// </summary>
         private string m_OpcUaServerName = String.Empty;
-        private string m_OpcUaSelectedServerName = String.Empty;
+        private string m_ComputerName = String.Empty;
 
         private OpcUAServerBrowser m_OpcBrowserControl;
         #endregion field members
@@ -159,7 +159,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.BusinessLogic
         public void OpcUaServerNameCallback(string serverName, string computerName)
         {
             m_OpcUaServerName = serverName;
-            m_OpcUaSelectedServerName = computerName;
+            m_ComputerName = computerName;
         }
 
         #endregion public methods

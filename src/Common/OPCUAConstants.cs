@@ -48,9 +48,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Common
     internal const string OpcServerName = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.OPCServer";
 
     /// <summary>
-    /// constant for SecurityPolicyUri
+    /// constant for SecurityPolicy
     /// </summary>
-    internal const string SecurityPolicyUri = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.SecurityPolicy";
+    internal const string SecurityPolicy = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCUAServerData.SecurityPolicy";
 
     /// <summary>
     /// constant for MessageSecurityMode

@@ -38,7 +38,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.OPCUA.Views
                 if (propCont != null)
                 {
                     // Each Tag holds the property name that the ViewAdapter facades bind to.
-                    SecurityPolicyComboBox.Tag = OPCUAConstants.SecurityPolicyUri;
+                    SecurityPolicyComboBox.Tag = OPCUAConstants.SecurityPolicy;
                     MessageSecurityModeComboBox.Tag = OPCUAConstants.MessageSecurityMode;
                     AnonymousRadioButton.Tag = OPCUAConstants.Anonymous;
                     LoginRadioButton.Tag = OPCUAConstants.Login;
